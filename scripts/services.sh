@@ -6,7 +6,7 @@ ver=$(ls /etc/postgresql | sort -n | tail -1)
 pg_ctlcluster "$ver" main status >/dev/null 2>&1 || pg_ctlcluster "$ver" main start
 if ! su postgres -c "psql -tAc \"SELECT 1 FROM pg_database WHERE datname='elvario'\"" | grep -q 1; then
     su postgres -c "psql -qc \"CREATE ROLE elvario LOGIN PASSWORD 'elvario'\"" 2>/dev/null
-    su postgres -c "createdb -O elvario elvario"
+    su postgres -c "createdb -E UTF8 -T template0 -O elvario elvario"
 fi
 if [ -f 004_ElvaRio/Database/ElvaRio.sql ] && ! PGPASSWORD=elvario psql -h 127.0.0.1 -U elvario elvario -tAc "SELECT to_regclass('employees')" | grep -q employees; then
     PGPASSWORD=elvario psql -q -h 127.0.0.1 -U elvario elvario -f 004_ElvaRio/Database/ElvaRio.sql >/dev/null

@@ -132,7 +132,7 @@ namespace ElvaRio.Data
 		private void LoadDBKeyword()
 		{
 			// Replace by Application Startup Path.
-			_filePath = System.Windows.Forms.Application.StartupPath + @"\" + "ElvaRio.Resources" + @"\" + _resourceFileName;
+			_filePath = Path.Combine(System.Windows.Forms.Application.StartupPath, "ElvaRio.Resources", _resourceFileName);
 			// With the default name the file is <startup
 			// folder>\ElvaRio.Resources\ElvaRio.Data.Keywords.ini. The same full name must also
 			// match the embedded resource.

@@ -1,0 +1,15 @@
+namespace ElvaRio.Data.PostgreSql
+{
+	public class PostgreSqlFunctions : DBFunctions
+	{
+		public PostgreSqlFunctions()
+		{
+			_dbDateFunction = "now()";
+		}
+
+		public override string IsNull(string columnOrValue, string alt_columnOrValue)
+		{
+			return string.Format("COALESCE({0}, {1})", columnOrValue, alt_columnOrValue);
+		}
+	}
+}
