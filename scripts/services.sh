@@ -12,7 +12,7 @@ if [ -f 004_ElvaRio/Database/ElvaRio.sql ] && ! PGPASSWORD=elvario psql -h 127.0
     PGPASSWORD=elvario psql -q -h 127.0.0.1 -U elvario elvario -f 004_ElvaRio/Database/ElvaRio.sql >/dev/null
 fi
 if [ -z "$DISPLAY" ]; then
-    pgrep -x Xvfb >/dev/null || { Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
+    pgrep -x Xvfb >/dev/null || { rm -f /tmp/.X99-lock; Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
     export DISPLAY=:99
 fi
 pgrep -x cupsd >/dev/null || cupsd

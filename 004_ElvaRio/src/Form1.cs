@@ -1,15 +1,11 @@
 using System;
 using System.Windows.Forms;
 using ElvaRio.Common;
-using ElvaRio.Common.Api;
 using ElvaRio.WinForms.Views;
 using ElvaRio.CommonControls;
 using ElvaRio.Data;
-using ElvaRio.Core.Controllers;
 using FlexCell;
 using System.Data.SqlClient;
-using ElvaRio.Common.Transaction;
-using ElvaRio.Common.Transaction.Enum;
 using ElvaRio.NepaliDate;
 namespace ElvaRio
 {

@@ -24,14 +24,17 @@ namespace MelviNia.CommonControls
             Double,
             SmallInteger,
             Integer,
-            LargeInteger
+            LargeInteger,
+            NumericWithoutComma = Decimal
         }
 
         public enum ThousandSeparaterTypes
         {
             NONE,
             English,
-            Nepali
+            Nepali,
+            Active = Nepali,
+            MILLON = English
         }
 
         #endregion

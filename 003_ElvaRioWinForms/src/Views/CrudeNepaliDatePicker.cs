@@ -67,7 +67,7 @@ namespace ElvaRio.WinForms.Views
             {
                 // A null value throws from ToString before validation runs. An invalid string
                 // raises an exception and leaves Text unchanged.
-                if (NepaliDate.IsValidDate(value.ToString()))
+                if (ElvaRio.NepaliDate.NepaliDate.IsValidDate(value.ToString()))
                     this.Text = value.ToString();
                 else
                     throw new Exception("Invalid Nepali Date format.");

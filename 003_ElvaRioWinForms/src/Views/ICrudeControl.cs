@@ -49,6 +49,12 @@ namespace ElvaRio.WinForms.Views
     public enum ValueResetTypes
     {
         Empty,
-        NoChange
+        NoChange,
+        Clear = Empty,
+        NullObject = Empty,
+        NullValue = Empty,
+        Allways = Empty,
+        Default = Empty,
+        None = NoChange
     }
 }

@@ -7,11 +7,11 @@ namespace ElvaRio.WinForms.Views
     public class frmMessageBox : FormBase
     {
         private System.Windows.Forms.Panel pnlYesNo;
-        public ElvaRio.CommonControls.RoundRectButton cmdCancel;
-        public ElvaRio.CommonControls.RoundRectButton btnNo;
-        public ElvaRio.CommonControls.RoundRectButton btnYes;
+        public MelviNia.CommonControls.RoundRectButton cmdCancel;
+        public MelviNia.CommonControls.RoundRectButton btnNo;
+        public MelviNia.CommonControls.RoundRectButton btnYes;
         private System.Windows.Forms.Panel pnlOk;
-        public ElvaRio.CommonControls.RoundRectButton btnOk;
+        public MelviNia.CommonControls.RoundRectButton btnOk;
         public System.Windows.Forms.Label lblMessage;
         private System.Windows.Forms.DialogResult _btnPressed = DialogResult.None;
         private System.Windows.Forms.MessageBoxButtons _msgButtons = MessageBoxButtons.OK;
@@ -170,11 +170,11 @@ namespace ElvaRio.WinForms.Views
         private void InitializeComponent()
         {
             pnlYesNo = new System.Windows.Forms.Panel();
-            this.cmdCancel = new ElvaRio.CommonControls.RoundRectButton();
-            this.btnNo = new ElvaRio.CommonControls.RoundRectButton();
-            this.btnYes = new ElvaRio.CommonControls.RoundRectButton();
+            this.cmdCancel = new MelviNia.CommonControls.RoundRectButton();
+            this.btnNo = new MelviNia.CommonControls.RoundRectButton();
+            this.btnYes = new MelviNia.CommonControls.RoundRectButton();
             this.pnlOk = new System.Windows.Forms.Panel();
-            this.btnOk = new ElvaRio.CommonControls.RoundRectButton();
+            this.btnOk = new MelviNia.CommonControls.RoundRectButton();
             this.lblMessage = new System.Windows.Forms.Label();
             this.pnlYesNo.SuspendLayout();
             this.pnlOk.SuspendLayout();
@@ -323,7 +323,7 @@ namespace ElvaRio.WinForms.Views
             this.lblMessage.ForeColor = System.Drawing.Color.MintCream;
             this.lblMessage.Location = new System.Drawing.Point(31, 49);
             this.lblMessage.MaximumSize = new System.Drawing.Size(500, 163);
-            this.lblMessage.MinimumSize = new System.Drawing.Size(35, 13);
+            this.lblMessage.MinimumSize = new System.Drawing.Size(0, 13);
             this.lblMessage.Name = "lblMessage";
             this.lblMessage.Size = new System.Drawing.Size(61, 13);
             this.lblMessage.TabIndex = 26;

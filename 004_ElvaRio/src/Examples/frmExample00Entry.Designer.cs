@@ -297,7 +297,7 @@ namespace ElvaRio.Examples
             this.ComissionTextBox.DefaultValue = "0";
             this.ComissionTextBox.EnableFocusEffect = true;
             this.ComissionTextBox.ImeMode = System.Windows.Forms.ImeMode.Off;
-            this.ComissionTextBox.InputType = ElvaRio.CommonControls.NumericTextBox.NumEditType.Integer;
+            this.ComissionTextBox.InputType = MelviNia.CommonControls.NumericTextBox.NumEditType.Integer;
             this.ComissionTextBox.Location = new System.Drawing.Point(145, 240);
             this.ComissionTextBox.Name = "ComissionTextBox";
             this.ComissionTextBox.Number = "0";
@@ -305,7 +305,7 @@ namespace ElvaRio.Examples
             this.ComissionTextBox.TabIndex = 22;
             this.ComissionTextBox.Text = "0";
             this.ComissionTextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.ComissionTextBox.ThousandSeparateType = ElvaRio.CommonControls.NumericTextBox.ThousandSeparaterTypes.MILLON;
+            this.ComissionTextBox.ThousandSeparateType = MelviNia.CommonControls.NumericTextBox.ThousandSeparaterTypes.MILLON;
             this.ComissionTextBox.Value = "0";
             this.ComissionTextBox.ValueResetType = ElvaRio.WinForms.Views.ValueResetTypes.Allways;
             this.ClientSize = new System.Drawing.Size(436, 421);

@@ -1,0 +1,165 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using ElvaRio.Examples;
+using ElvaRio.WinForms.Views;
+using FlexCell;
+using Xunit;
+
+namespace ElvaRio.Tests
+{
+    [CollectionDefinition("WinForms", DisableParallelization = true)]
+    public class WinFormsCollection
+    {
+    }
+
+    // The start, the message box, the crude controls and the styled forms (003, 004), under Xvfb.
+    [Collection("WinForms")]
+    public class WinFormsTests
+    {
+        // Runs show() and, once a modal form is up, hands that form to act.
+        static T WhileModal<T>(Func<T> show, Action<Form> act)
+        {
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
+                    if (f == null) return;
+                    timer.Stop();
+                    act(f);
+                };
+                timer.Start();
+                return show();
+            }
+        }
+
+        [Fact]
+        public void Start_lists_its_forms_and_opens_the_chosen_one()
+        {
+            using (var window = new frmExamples())
+            {
+                window.Show();
+                Grid grid = window.Controls.OfType<Grid>().Single();
+                var names = Enumerable.Range(1, grid.Rows - 1).Select(r => grid.Cell(r, 1).Text).ToList();
+                Assert.Equal(new[] { "Form1", "Form2", "Form3", "WinForms Form1", "frmExample00", "frmExample01", "frmExample02", "frmExample03",
+                    "frmExample04", "frmExample05", "frmExample06", "frmExample10", "frmExample12", "frmExample11", "frmExample14" }, names);
+                Form opened = null;
+                WhileModal(() => { window.OpenExample(3); return 0; }, f => { opened = f; f.Close(); });
+                Assert.IsType<Form3>(opened);
+            }
+        }
+
+        [Theory]
+        [InlineData(MessageBoxButtons.OK, "btnOk", DialogResult.OK)]
+        [InlineData(MessageBoxButtons.YesNo, "btnYes", DialogResult.Yes)]
+        [InlineData(MessageBoxButtons.YesNo, "btnNo", DialogResult.No)]
+        [InlineData(MessageBoxButtons.YesNoCancel, "cmdCancel", DialogResult.Cancel)]
+        public void Message_box_returns_the_button_pressed(MessageBoxButtons buttons, string button, DialogResult expected)
+        {
+            DialogResult result = WhileModal(() => MsgBox.Show(null, "Delete?", buttons),
+                f => ((Button)typeof(frmMessageBox).GetField(button).GetValue(f)).PerformClick());
+            Assert.Equal(expected, result);
+        }
+
+        static ICrudeControl Crude(string kind)
+        {
+            switch (kind)
+            {
+                case "text": return new CrudeTextBox();
+                case "numeric": return new CrudeNumericTextBox();
+                case "date": return new CrudeDateTimePicker();
+                case "radio": return new CrudeRadioButton();
+                case "nepali": return new CrudeNepaliDatePicker();
+                default:
+                    var combo = new CrudeComboBox();
+                    combo.Items.Add(new ComboItem(1, "One"));
+                    combo.Items.Add(new ComboItem(2, "Two"));
+                    return combo;
+            }
+        }
+
+        static object Read(ICrudeControl c)
+        {
+            return c.CrudeValue is DateTime ? (object)((DateTime)c.CrudeValue == DateTime.Today ? "today" : ((DateTime)c.CrudeValue).ToString("yyyy-MM-dd")) : c.CrudeValue;
+        }
+
+        [Theory]
+        [InlineData("text", 42, "42", "")]
+        [InlineData("combo", "2", 2, null)]
+        [InlineData("numeric", "1234", "1234", "0")]
+        [InlineData("date", "2010-04-28", "2010-04-28", "today")]
+        [InlineData("radio", true, true, true)]
+        [InlineData("nepali", "2065/11/12", "2065/11/12", "")]
+        public void Crude_control_value_is_kept_by_NoChange_and_reset_by_Clear(string kind, object value, object expected, object reset)
+        {
+            ICrudeControl c = Crude(kind);
+            int raised = 0;
+            c.ValueReseted += (s, e) => raised++;
+            c.CrudeValue = value;
+            Assert.Equal(expected, Read(c));
+            c.ValueResetType = ValueResetTypes.None;
+            c.ResetValue();
+            Assert.Equal(expected, Read(c));
+            c.ValueResetType = ValueResetTypes.Clear;
+            c.ResetValue();
+            Assert.Equal(reset, Read(c));
+            Assert.Equal(2, raised);
+        }
+
+        [Theory]
+        [InlineData("2065/11/30", true)]
+        [InlineData("2065/11/31", false)]
+        [InlineData("2066/11/29", true)]
+        [InlineData("2066/11/30", false)]
+        [InlineData("2065/02/32", true)]
+        [InlineData("2091/01/01", false)]
+        public void Nepali_date_is_valid_up_to_the_last_day_of_its_month_in_that_year(string date, bool valid)
+        {
+            var picker = new CrudeNepaliDatePicker { CrudeValue = "2065/01/01" };
+            if (valid)
+                picker.CrudeValue = date;
+            else
+                Assert.Throws<Exception>(() => picker.CrudeValue = date);
+            Assert.Equal(valid ? date : "2065/01/01", picker.Value.ToString());
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void Focus_effect_marks_the_entered_control_and_brings_its_defaults_back(bool on)
+        {
+            using (var form = new Form())
+            {
+                var box = new CrudeTextBox { Text = "abc", EnableFocusEffect = on, DefaultStyle = FontStyle.Italic };
+                var other = new TextBox();
+                form.Controls.AddRange(new Control[] { other, box });
+                form.Show();
+                form.ActiveControl = other;
+                Color before = box.BackColor;
+                form.ActiveControl = box;
+                Assert.Equal(on, box.BackColor != before);
+                form.ActiveControl = other;
+                Assert.Equal(on ? Color.Gainsboro : before, box.BackColor);
+                Assert.Equal(on, box.Font.Italic);
+            }
+        }
+
+        [Fact]
+        public void Win7_styler_sets_the_title_bar_and_places_the_close_button()
+        {
+            using (var form2 = new Form2())
+            using (var form3 = new Form3())
+            {
+                form2.Show();
+                form3.Show();
+                Assert.Equal(FormBorderStyle.None, form3.FormBorderStyle);
+                Assert.Equal(54, form2.TitleBarSize.Height);
+                Assert.Equal(new Point(form2.Width - 24, 17), form2.CloseButton.Location);
+                Assert.Equal(36, form3.TitleBarSize.Height);
+                Assert.Equal(new Point(form3.Width - 24, 8), form3.CloseButton.Location);
+            }
+        }
+    }
+}
