@@ -35,6 +35,19 @@ namespace ElvaRio.WinForms.Models
         }
 
         /// <summary>
+        /// A text column, not sortable.
+        /// </summary>
+        public GridColumn(string headerText, short width, string columnName)
+            : this(headerText, width, columnName, DataTypes.String)
+        {
+        }
+
+        public GridColumn(string headerText, short width, string columnName, DataTypes dataType)
+            : this(headerText, width, columnName, dataType, false)
+        {
+        }
+
+        /// <summary>
         /// Not a primary key, visible, not wrapped and with no control.
         /// </summary>
         public GridColumn(string headerText,short width,string columnName,DataTypes dataType, bool isSortable):this(headerText,width,columnName,dataType,isSortable,false,true,false)

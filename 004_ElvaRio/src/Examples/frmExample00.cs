@@ -223,7 +223,7 @@ namespace ElvaRio.Examples
             
             // Lists only employees who appear as someone's manager_id. The stored value is
             // employee_id, and the shown text is first and last name.
-            ComboBoxLoadInfo info=new ComboBoxLoadInfo("employee_id", "First_name + ' ' + Last_name",
+            ComboBoxLoadInfo info=new ComboBoxLoadInfo("employee_id", "First_name || ' ' || Last_name",
                  str, Core.Models.DataTypes.Integer,
                  "employees",
                  false,

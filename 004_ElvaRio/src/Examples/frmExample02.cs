@@ -6,8 +6,6 @@ namespace ElvaRio.Examples
     using System.Windows.Forms;
     using ElvaRio.Common;
     using ElvaRio.Core.Models;
-    using ElvaRio.CommonControls.Views;
-    using ElvaRio.Data.SqlServer.Repositories;
     using ElvaRio.WinForms.Models;
     using ElvaRio.WinForms.Presenters;
     using FlexCell;

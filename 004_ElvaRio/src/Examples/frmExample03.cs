@@ -107,7 +107,7 @@ namespace ElvaRio.Examples
             _presnter.AddColumn(new ElvaRio.WinForms.Models.GridColumn("नाम", 100, "FIRST_NAME", ElvaRio.Core.Models.DataTypes.String, true));
             _presnter.AddColumn(new ElvaRio.WinForms.Models.GridColumn("Last name", 100, "LAST_NAME", ElvaRio.Core.Models.DataTypes.String, true));
             _presnter.AddColumn(new ElvaRio.WinForms.Models.GridColumn("email", 100, "EMAIL", ElvaRio.Core.Models.DataTypes.String, true));
-            _presnter.AddColumn(new ElvaRio.WinForms.Models.GridColumn("mgr:Salary", 100, "m.`", ElvaRio.Core.Models.DataTypes.Number, true));
+            _presnter.AddColumn(new ElvaRio.WinForms.Models.GridColumn("mgr:Salary", 100, "m.salary", ElvaRio.Core.Models.DataTypes.Number, true));
             _presnter.AddColumn(new ElvaRio.WinForms.Models.GridColumn("mgr:First Name", 100, "m.First_Name", ElvaRio.Core.Models.DataTypes.String, true));
             _presnter.AddColumn(new ElvaRio.WinForms.Models.GridColumn("mgr:Salary", 100, "m.salary", ElvaRio.Core.Models.DataTypes.Number, true));
             // Sorts on e.FIRST_NAME, not on the manager's first name.
