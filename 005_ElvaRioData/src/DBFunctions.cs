@@ -58,6 +58,14 @@ namespace ElvaRio.Data
 			return string.Empty;
 		}
 
+		/// <summary>
+		/// The expression that takes a sequence's next value into an INSERT (here Oracle's form).
+		/// </summary>
+		public virtual string GetSequenceNextValue(string sequenceName)
+		{
+			return sequenceName + ".NEXTVAL";
+		}
+
 		#endregion
 	}
 

@@ -143,7 +143,7 @@ namespace ElvaRio.Examples
              */
             _comboLoader.ComboLoadinfoItems.Add
                 (new ComboBoxLoadInfo("employee_id",
-                                        "first_name + ' ' + last_name",
+                                        "first_name || ' ' || last_name",
                                          string.Empty,
                                          DataTypes.String,
                                          "employees",

@@ -11,7 +11,7 @@ namespace ElvaRio.Examples
     using FlexCell;
 
     /// <summary>
-    /// Listing with New, Edit and Delete. The presenter opens frmExample10Entry through
+    /// Listing with New, Edit and Delete. The presenter opens frmExample09Entry through
     /// BeforeOpeningChildForm for both insert and update.
     /// </summary>
     public class frmExample10 : ElvaRio.WinForms.Views.FormBase
@@ -27,6 +27,7 @@ namespace ElvaRio.Examples
             // This is attached in the constructor so the handler is in place before any New or
             // Edit click opens a child form.
             _presnter.BeforeOpeningChildForm += new BeforeOpeningChildFormEventHandler(presnter_BeforeOpeningChildForm);
+            _presnter.BeforeSettingCellText += presnter_BeforeSettingCellText;
             AddGridColumn();
 
            
@@ -81,7 +82,7 @@ namespace ElvaRio.Examples
         /// </summary>
         private void presnter_BeforeOpeningChildForm(object sender, BeforeOpeningChildFormEventArg e)
         {
-            e.ChildForm = new frmExample10Entry();
+            e.ChildForm = new frmExample09Entry();
         }
 
         private void EditButton_Click(object sender, EventArgs e)

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ElvaRio.WinForms.Presenters;
-using ElvaRio.WinForms.Utilities;
 using ElvaRio.CommonControls;
-using ElvaRio.CommonControls.ComboBoxEx;
 using ElvaRio.Core.Models;
 using ElvaRio.NepaliDate;
 using ElvaRio.WinForms.Models;

@@ -6,7 +6,6 @@ using ElvaRio.Core.Models;
 using ElvaRio.WinForms.Models;
 using ElvaRio.WinForms.Presenters;
 using ElvaRio.WinForms.Views;
-using ElvaRio.Core.Extensions;
 using FlexCell;
 
 namespace ElvaRio.Examples
@@ -399,7 +398,7 @@ namespace ElvaRio.Examples
             this.SalaryTextBox.DefaultValue = "0";
             this.SalaryTextBox.EnableFocusEffect = true;
             this.SalaryTextBox.ImeMode = System.Windows.Forms.ImeMode.Off;
-            this.SalaryTextBox.InputType = ElvaRio.CommonControls.NumericTextBox.NumEditType.NumericWithoutComma;
+            this.SalaryTextBox.InputType = MelviNia.CommonControls.NumericTextBox.NumEditType.NumericWithoutComma;
             this.SalaryTextBox.Location = new System.Drawing.Point(145, 210);
             this.SalaryTextBox.Name = "SalaryTextBox";
             this.SalaryTextBox.Number = "0";
@@ -407,7 +406,7 @@ namespace ElvaRio.Examples
             this.SalaryTextBox.TabIndex = 22;
             this.SalaryTextBox.Text = "0";
             this.SalaryTextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.SalaryTextBox.ThousandSeparateType = ElvaRio.CommonControls.NumericTextBox.ThousandSeparaterTypes.Active;
+            this.SalaryTextBox.ThousandSeparateType = MelviNia.CommonControls.NumericTextBox.ThousandSeparaterTypes.Active;
             this.SalaryTextBox.Value = "0";
             this.SalaryTextBox.ValueResetType = ElvaRio.WinForms.Views.ValueResetTypes.Default;
             // 
@@ -437,7 +436,7 @@ namespace ElvaRio.Examples
             _entryPsntr.SelectedTables.Clear();
             _entryPsntr.SelectedColumns.Clear();
             _entryPsntr.AddTable(new Table("employees", true));
-            _entryPsntr.AddColumn(new ControlColumn("employee_id", DataTypes.IntValue, EmpIDTextBox, ColumnKeyTypes.PrimaryKey, NewIDSources.None));
+            _entryPsntr.AddColumn(new ControlColumn("employee_id", DataTypes.IntValue, EmpIDTextBox, ColumnKeyTypes.PrimaryKey, NewIDSources.Sequence));
             _entryPsntr.AddColumn(new ControlColumn("First_name", DataTypes.Varchar, FirstNameTextBox, ColumnKeyTypes.ForeignKey, "Employee's First name", string.Empty));
             _entryPsntr.AddColumn(new ControlColumn("Last_name", DataTypes.AnsiVarchar, LastNameTextBox, ColumnKeyTypes.ForeignKey, string.Empty, "Employee's Last name can't be empty."));
             _entryPsntr.AddColumn(new ControlColumn("email", DataTypes.AnsiVarchar, EmailTextBox));
@@ -454,7 +453,7 @@ namespace ElvaRio.Examples
             _comboLoader.ComboLoadinfoItems.Add(new ComboBoxLoadInfo("job_id", "job_title", "jobs", JobComboBox, true));
             // Lists only employees who already manage someone, shown as first and last name joined
             // by a space.
-            _comboLoader.ComboLoadinfoItems.Add(new ComboBoxLoadInfo("employee_id", "first_name + ' ' + last_name", string.Empty, DataTypes.VarcharList, "employees", false, " employee_id in (SELECT manager_id FROM employees)", ManagerComboBox));
+            _comboLoader.ComboLoadinfoItems.Add(new ComboBoxLoadInfo("employee_id", "first_name || ' ' || last_name", string.Empty, DataTypes.VarcharList, "employees", false, " employee_id in (SELECT manager_id FROM employees)", ManagerComboBox));
             _comboLoader.ComboLoadinfoItems.Add(new ComboBoxLoadInfo("department_id", "DEPARTMENT_NAME", "departments", DepartmentComboBox, false));
             // Runs in the constructor, so the pick lists are filled from the database before the
             // form is first shown.
