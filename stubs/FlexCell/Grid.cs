@@ -41,6 +41,10 @@ namespace FlexCell
             set { Font f = Font; Font = new Font(f, value ? f.Style | FontStyle.Bold : f.Style & ~FontStyle.Bold); }
         }
         public bool WrapText { get { return P != null && P.Wrap; } set { D.Wrap = value; _g.Invalidate(); } }
+        /// <summary>Where the cell shows in the grid's client area; empty when it is scrolled out of view.</summary>
+        public Rectangle Bounds { get { return _g.CellBounds(Row, Col); } }
+        /// <summary>Makes the cell the active one and scrolls it into view.</summary>
+        public void SetFocus() { _g.Select(Row, Col, false); }
     }
 
     public class Column
@@ -247,6 +251,12 @@ namespace FlexCell
             return list;
         }
 
+        internal Rectangle CellBounds(int row, int col)
+        {
+            int[] r = ScreenRows().FirstOrDefault(a => a[0] == row), c = ScreenCols().FirstOrDefault(a => a[0] == col);
+            return r == null || c == null ? Rectangle.Empty : new Rectangle(c[1], r[1], c[2], r[2]);
+        }
+
         private bool Hit(Point p, out int row, out int col)
         {
             int[] r = ScreenRows().FirstOrDefault(a => p.Y >= a[1] && p.Y < a[1] + a[2]);
@@ -323,7 +333,7 @@ namespace FlexCell
         #endregion
 
         #region .Input.
-        private void Select(int r, int c, bool extend)
+        internal void Select(int r, int c, bool extend)
         {
             _ar = r; _ac = c;
             if (!extend) { _sr = r; _sc = c; }

@@ -1,14 +1,15 @@
 // Stand-in for the commercial FlexCell grid: LoadFromXMLString reads a grid layout in this
 // stand-in's own plain XML format (not FlexCell's):
 //
-//   <grid rows="3" cols="8" fixedrows="2" fixedcols="1" rowheight="20" font="Tahoma,9">
+//   <grid rows="3" cols="8" fixedrows="2" fixedcols="1" rowheight="20" font="Tahoma,9" printgridlines="false">
 //     <col index="1" width="50" align="RightCentered" mask="Digital" type="TextBox" />
 //     <row index="0" height="24" visible="false" />
 //     <cell row="1" col="1" align="Centered" font="Tahoma,10,Bold" wrap="true">Employee id</cell>
 //   </grid>
 //
 // Every attribute is optional; indexes count from 0, sizes are pixels. grid: rows, cols,
-// fixedrows, fixedcols, rowheight (DefaultRowHeight), font (the grid's font). col: width, align
+// fixedrows, fixedcols, rowheight (DefaultRowHeight), font (the grid's font), printgridlines
+// (PageSetup.PrintGridLines). col: width, align
 // (AlignmentEnum: General, LeftTopNoWrap, LeftCentered, Centered, RightCentered), mask
 // (MaskEnum), type (CellTypeEnum). row: height, visible. cell: its text is the element's text;
 // align, font, wrap (true/false). A font is "Family,size[,Style[,Style]]" with FontStyle names
@@ -36,6 +37,7 @@ namespace FlexCell
             if (Has(g, "fixedcols")) _fixedCols = Int(g, "fixedcols");
             if (Has(g, "rowheight")) _defaultRowHeight = (short)Int(g, "rowheight");
             if (Has(g, "font")) Font = ParseFont(g.GetAttribute("font"));
+            if (Has(g, "printgridlines")) PageSetup.PrintGridLines = bool.Parse(g.GetAttribute("printgridlines"));
             foreach (RowData d in _rows) d.Cells = new CellData[Cols];
             foreach (XmlElement e in g.ChildNodes.OfType<XmlElement>())
             {

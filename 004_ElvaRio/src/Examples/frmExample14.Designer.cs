@@ -23,7 +23,7 @@ namespace ElvaRio.Examples
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmExample09));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmExample14));
             this.grid1 = new FlexCell.Grid();
             this.LoadDataButtton = new System.Windows.Forms.Button();
             this.DeleteButton = new System.Windows.Forms.Button();
