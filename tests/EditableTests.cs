@@ -6,13 +6,13 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using ElvaRio.Core.Models;
-using ElvaRio.Data.PostgreSql;
 using ElvaRio.Examples;
 using ElvaRio.WinForms.Models;
 using ElvaRio.WinForms.Presenters;
 using ElvaRio.WinForms.Views;
 using FlexCell;
 using Xunit;
+using static ElvaRio.Tests.Support;
 using Globals = ElvaRio.WinForms.Globals;
 
 namespace ElvaRio.Tests
@@ -28,37 +28,7 @@ namespace ElvaRio.Tests
 
         public EditableTests()
         {
-            if (Globals.Connection == null)
-            {
-                Globals.Connection = new PostgreSqlConnection("Host=127.0.0.1;Port=5432;Database=elvario;Username=elvario;Password=elvario");
-                Globals.Connection.Open();
-            }
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        // Runs act while a timer hands each modal dialog it opens to answer.
-        static void Answering(Action<Form> answer, Action act)
-        {
-            var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += delegate
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                        if (f.Visible && f.Modal && seen.Add(f)) answer(f);
-                };
-                timer.Start();
-                act();
-            }
+            Support.Connect();
         }
 
         // Types text in the cell editor shown over the grid and leaves it.
@@ -73,11 +43,6 @@ namespace ElvaRio.Tests
         {
             return Enumerable.Range(g.FixedRows, g.Rows - g.FixedRows).Select(r => string.Join("|", Enumerable.Range(1, 3).Select(c => g.Cell(r, c).Text)))
                 .SingleOrDefault(r => r.StartsWith(id + "|"));
-        }
-
-        static object Scalar(string sql)
-        {
-            return Globals.Connection.ExecuteScalar(sql);
         }
 
         [Fact]

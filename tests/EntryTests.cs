@@ -1,15 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ElvaRio.Core.Models;
-using ElvaRio.Data.PostgreSql;
 using ElvaRio.Examples;
 using ElvaRio.WinForms.Presenters;
 using ElvaRio.WinForms.Views;
 using FlexCell;
 using Xunit;
+using static ElvaRio.Tests.Support;
 using Globals = ElvaRio.WinForms.Globals;
 
 namespace ElvaRio.Tests
@@ -20,26 +19,7 @@ namespace ElvaRio.Tests
     {
         public EntryTests()
         {
-            if (Globals.Connection == null)
-            {
-                Globals.Connection = new PostgreSqlConnection("Host=127.0.0.1;Port=5432;Database=elvario;Username=elvario;Password=elvario");
-                Globals.Connection.Open();
-            }
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        static object Scalar(string sql)
-        {
-            return Globals.Connection.ExecuteScalar(sql);
+            Support.Connect();
         }
 
         // Runs act while a timer hands each modal form it opens to answer (a message box is closed

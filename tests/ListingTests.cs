@@ -3,16 +3,15 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ElvaRio.Core.Models;
-using ElvaRio.Data.PostgreSql;
 using ElvaRio.Examples;
 using ElvaRio.WinForms.Models;
 using ElvaRio.WinForms.Presenters;
 using ElvaRio.WinForms.Views;
 using FlexCell;
 using Xunit;
+using static ElvaRio.Tests.Support;
 using Globals = ElvaRio.WinForms.Globals;
 
 namespace ElvaRio.Tests
@@ -24,21 +23,7 @@ namespace ElvaRio.Tests
     {
         public ListingTests()
         {
-            if (Globals.Connection == null)
-            {
-                Globals.Connection = new PostgreSqlConnection("Host=127.0.0.1;Port=5432;Database=elvario;Username=elvario;Password=elvario");
-                Globals.Connection.Open();
-            }
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
+            Support.Connect();
         }
 
         // Shows the form (its Load runs) and clicks its load button.
@@ -62,32 +47,10 @@ namespace ElvaRio.Tests
             return Rows(g).Single(r => r.StartsWith(id + "|"));
         }
 
-        // Runs act while a timer hands each modal dialog it opens to answer.
-        static void Answering(Action<Form> answer, Action act)
-        {
-            var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += delegate
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                        if (f.Visible && f.Modal && seen.Add(f))
-                            answer(f);
-                };
-                timer.Start();
-                act();
-            }
-        }
-
         static void Yes(Form f)
         {
             if (f is frmMessageBox) ((frmMessageBox)f).btnYes.PerformClick();
             else f.Close();
-        }
-
-        static object Scalar(string sql)
-        {
-            return Globals.Connection.ExecuteScalar(sql);
         }
 
         [Fact]
