@@ -63,6 +63,7 @@ namespace ElvaRio.Tests
             Table e = qb.AddTable(new Table("EMPLOYEES", "e", true));
             Table m = qb.AddTable(new Table("EMPLOYEES", "m"));
             qb.AddJoin(new JoinClause(e, "MANAGER_ID", JoinType.Left, m, "EMPLOYEE_ID"));
+            qb.AddJoin(new JoinClause(e, "DEPARTMENT_ID", JoinType.OuterJoin, qb.AddTable(new Table("DEPARTMENTS", "d")), "DEPARTMENT_ID"));
             qb.AddColumn(new ColumnBase("m.FIRST_NAME", DataTypes.String));
             qb.AddColumn(new ColumnBase("count(*)", DataTypes.Int)).ColumnAlias = "n";
             qb.AddColumn(new ColumnBase("sum(e.SALARY)", DataTypes.Number)).ColumnAlias = "total";
@@ -79,6 +80,7 @@ namespace ElvaRio.Tests
 
             Assert.Equal("SELECT \n\tm.FIRST_NAME,\n\tcount(*) AS n,\n\tsum(e.SALARY) AS total"
                 + "\nFROM EMPLOYEES e\n\t LEFT JOIN EMPLOYEES m ON e.MANAGER_ID = m.EMPLOYEE_ID"
+                + "\n\t FULL OUTER JOIN DEPARTMENTS d ON e.DEPARTMENT_ID = d.DEPARTMENT_ID"
                 + "\nWHERE e.FIRST_NAME LIKE N'%a%'\n\tAND e.PHONE_NUMBER LIKE '5%'\n\tAND e.IS_DELETED = '0'"
                 + "\n\tAND (e.SALARY >= 4000 AND e.MANAGER_ID >= 1)"
                 + "\nGROUP BY m.FIRST_NAME\n\t\nHAVING sum(e.SALARY) >= 9000\nORDER BY m.FIRST_NAME ASC\n\t", sql);

@@ -117,7 +117,7 @@ namespace ElvaRio.Tests
                 var shown = new List<string>();
                 Answering(f => { shown.Add(f.GetType().Name); f.Close(); }, () => Field<Button>(form, "PrintPreviewButton").PerformClick());
                 Assert.Equal(new[] { "PrintPreviewDialog" }, shown);
-                Assert.Equal(new[] { "(Annex-101)", "(Nepal Govt.)", "location of org", "My Report", "sub report 2" }, grid.ReportTitles.Select(t => t.Text));
+                Assert.Equal(new[] { "(Annex-101)", "(Nepal Govt.)", "Company Name", "location of org", "My Report", "sub report 2" }, grid.ReportTitles.Select(t => t.Text));
 
                 var save = Field<SaveFileDialog>(Field<ReportPresenter>(form, "_reportPrsntr"), "_saveFileDialog");
                 Answering(f =>

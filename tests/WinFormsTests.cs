@@ -51,6 +51,25 @@ namespace ElvaRio.Tests
             }
         }
 
+        [Fact]
+        public void Form1_button1_shows_the_encoding_of_the_shipped_change_password_ini()
+        {
+            // As start.sh runs the program: from its folder, where the build puts the INI at the path Form1 reads.
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            try
+            {
+                using (var form = new Form1())
+                {
+                    form.Show();
+                    string shown = null;
+                    Support.Answering(f => { shown = ((frmMessageBox)f).lblMessage.Text; f.Close(); }, () => Support.Field<Button>(form, "button1").PerformClick());
+                    Assert.Equal("System.Text.UTF8Encoding", shown);
+                }
+            }
+            finally { Environment.CurrentDirectory = cwd; }
+        }
+
         [Theory]
         [InlineData(MessageBoxButtons.OK, "btnOk", DialogResult.OK)]
         [InlineData(MessageBoxButtons.YesNo, "btnYes", DialogResult.Yes)]

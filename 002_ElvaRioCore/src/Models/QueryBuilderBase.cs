@@ -557,7 +557,7 @@ namespace ElvaRio.Core.Models
 								joinType = "INNER JOIN";
 								break;
 							case JoinType.OuterJoin:
-								joinType = "OUTER JOIN";
+								joinType = "FULL OUTER JOIN";
 								break;
 							case JoinType.LeftJoin:
 								joinType = "LEFT JOIN";

@@ -209,7 +209,7 @@ namespace ElvaRio.Examples
         {
             _reportPrsntr.ReportTitleAnnex.Text = "(Annex-101)";
             _reportPrsntr.ReportTitleTop.Text = "(Nepal Govt.)";
-            _reportPrsntr.ReportTitleLocation.Text = "Company Name";
+            _reportPrsntr.ReportTitleOrgName.Text = "Company Name";
             _reportPrsntr.ReportTitleLocation.Text = "location of org";
             _reportPrsntr.ReportTitleReportName.Text = "My Report";
             _reportPrsntr.ReportTitleReportName.Color = Color.Red;
