@@ -185,7 +185,7 @@ namespace ElvaRio.Tests
         [InlineData(null, "false/false")]
         [InlineData(true, "")]
         [InlineData(false, "true/true")]
-        public void Delete_removes_the_active_row_physically_or_by_flag(bool? physical, string left)
+        public void Delete_removes_the_active_row_physically_or_by_flag_and_the_next_load_leaves_it_out(bool? physical, string left)
         {
             int id = Convert.ToInt32(Scalar("SELECT MAX(employee_id) + 1 FROM employees"));
             Globals.Connection.ExecuteNonQuery("INSERT INTO employees (employee_id, first_name, last_name, manager_id) VALUES (" + id + ", 'A', 'Test', 100)");
@@ -209,6 +209,8 @@ namespace ElvaRio.Tests
                     Assert.Equal(physical != null ? 1 : 0, asked);
                     Assert.Equal(rows - (deleted ? 1 : 0), grid.Rows);
                     Assert.DoesNotContain(Rows(grid), r => r.StartsWith(id + "|"));
+                    if (physical != null)
+                        Assert.DoesNotContain(Rows(Load(form)), r => r.StartsWith(id + "|"));
                     Assert.Equal(left, Convert.ToString(Scalar("SELECT is_deleted || '/' || (last_updated IS NOT NULL) FROM employees WHERE employee_id = " + id)));
                 }
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using FlexCell;
@@ -22,6 +23,7 @@ namespace ElvaRio.WinForms.Presenters
         protected FlexGridPrensenter _flexGridPresenter = null;
         protected CrudeProgressBar _progressBar = new CrudeProgressBar();
         private string _customGridFormattingXML = string.Empty;
+        private WhereClause _notDeleted = null;
 
         #endregion
 
@@ -83,6 +85,16 @@ namespace ElvaRio.WinForms.Presenters
             if (GridColumnAdded != null)
                 GridColumnAdded(this, EventArgs.Empty);
             return column;
+        }
+
+        /// <summary>
+        /// With PerformPhysicalDelete off, the SELECT leaves out the rows marked deleted.
+        /// </summary>
+        public override StringBuilder BuildQuery(QueryTypes queryType)
+        {
+            if (!_performPhysicalDelete && _notDeleted == null)
+                AddWhere(_notDeleted = new WhereClause(_isDeletedColumnName, DataTypes.Bool, ComparisionTypes.Equals, false));
+            return base.BuildQuery(queryType);
         }
 
         /// <summary>

@@ -260,6 +260,7 @@ namespace ElvaRio.Examples
             this.CancelButton.TabIndex = 3;
             this.CancelButton.Text = "&Cancel";
             this.CancelButton.UseVisualStyleBackColor = true;
+            this.CancelButton.Click += new System.EventHandler(this.CancelButton_Click);
             this.groupBox1.BackColor = System.Drawing.Color.Transparent;
             this.groupBox1.Controls.Add(this.ComissionTextBox);
             this.groupBox1.Controls.Add(this.EmailTextBox);

@@ -178,6 +178,11 @@ namespace ElvaRio.Examples
            _entryPsntr.Save(false);
         }
 
+        private void CancelButton_Click(object sender, System.EventArgs e)
+        {
+            Close();
+        }
+
 
         #endregion
     }

@@ -354,6 +354,7 @@ namespace ElvaRio.Examples
             this.CancelButton.TabIndex = 3;
             this.CancelButton.Text = "&Cancel";
             this.CancelButton.UseVisualStyleBackColor = true;
+            this.CancelButton.Click += new System.EventHandler(this.CancelButton_Click);
             // 
             // groupBox1
             // 
@@ -497,6 +498,11 @@ namespace ElvaRio.Examples
         private void SaveButton_Click(object sender, System.EventArgs e)
         {
             _entryPsntr.Save(false);
+        }
+
+        private void CancelButton_Click(object sender, System.EventArgs e)
+        {
+            Close();
         }
     }
 }

@@ -355,6 +355,7 @@ namespace ElvaRio.Examples
             this.CancelButton.TabIndex = 3;
             this.CancelButton.Text = "&Cancel";
             this.CancelButton.UseVisualStyleBackColor = true;
+            this.CancelButton.Click += new System.EventHandler(this.CancelButton_Click);
             // 
             // groupBox1
             // 
@@ -459,6 +460,11 @@ namespace ElvaRio.Examples
             // form is first shown.
             _comboLoader.LoadData();
         }
+        void CancelButton_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
         void SaveButton_Click(object sender, EventArgs e)
         {
             // The log row is written only after the employee save succeeds.

@@ -81,6 +81,7 @@ namespace ElvaRio.Examples
         }
         private void EditButton_Click(object sender, EventArgs e)
         {
+            _presnter.OpenChildForm(QueryTypes.Edit);
         }
 
         private void DeleteButton_Click(object sender, EventArgs e)
