@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using ElvaRio.Core.Models;
 using ElvaRio.Examples;
@@ -107,7 +109,7 @@ namespace ElvaRio.Tests
         }
 
         [Fact]
-        public void Example05_previews_with_its_titles_and_exports_the_rows_to_pdf()
+        public void Example05_previews_with_its_titles_and_exports_the_rows_to_pdf_with_their_devanagari()
         {
             string pdf = Path.Combine(Path.GetTempPath(), "elvario-example05.pdf");
             File.Delete(pdf);
@@ -126,6 +128,9 @@ namespace ElvaRio.Tests
                     Field<Button>(save, "openSaveButton").PerformClick();
                 }, () => Field<Button>(form, "ExportToPDFButton").PerformClick());
                 Assert.StartsWith("%PDF", File.ReadAllText(pdf));
+                var text = new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
+                using (Process p = Process.Start(text))
+                    Assert.Matches("राम\\s+शर्मा", p.StandardOutput.ReadToEnd());
             }
         }
 

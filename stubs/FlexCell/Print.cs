@@ -203,9 +203,11 @@ namespace FlexCell
                 if (NoWrap(a, wrap, out h, out v)) sf.FormatFlags = StringFormatFlags.NoWrap;
                 sf.Alignment = (StringAlignment)h;
                 sf.LineAlignment = (StringAlignment)v;
+                // Pages size the font in page units, as K maps the cells (mono sizes a point font
+                // at 96 dpi whatever the page unit).
                 Font sized;
-                if (Fit < 1 && !_fonts.TryGetValue(f, out sized)) _fonts[f] = new Font(f.FontFamily, f.SizeInPoints * Fit, f.Style, GraphicsUnit.Point);
-                _g.DrawString(s, Fit < 1 ? _fonts[f] : f, b, Map(r), sf);
+                if (K != 1 && !_fonts.TryGetValue(f, out sized)) _fonts[f] = new Font(f.FontFamily, f.SizeInPoints * K * 96 / 72, f.Style, GraphicsUnit.World);
+                _g.DrawString(s, K != 1 ? _fonts[f] : f, b, Map(r), sf);
             }
         }
         public override bool Image(Image img, RectangleF r)
@@ -235,8 +237,9 @@ namespace FlexCell
             if (string.IsNullOrEmpty(s)) return;
             int h, v;
             bool noWrap = NoWrap(a, wrap, out h, out v);
-            // Devanagari text asks fontconfig for a face covering it.
-            string family = f.Name + (s.Any(ch => ch >= '\u0900' && ch <= '\u097F') ? ":lang=hi" : "");
+            // Devanagari text asks fontconfig for any face covering it (under mono f.Name is already
+            // a substitute, which may not).
+            string family = s.Any(ch => ch >= '\u0900' && ch <= '\u097F') ? ":lang=hi" : f.Name;
             var font = new XFont(family, f.SizeInPoints * Fit, (XFontStyleEx)(int)f.Style);
             XRect rect = R(r);
             var brush = new XSolidBrush(X(c));
