@@ -181,7 +181,7 @@ namespace ElvaRio.Tests
             long logLength = File.Exists(LogTrace.LogFilePath) ? new FileInfo(LogTrace.LogFilePath).Length : 0;
 
             Assert.Equal("", qb.BuildQuery().ToString());
-            string log = File.ReadAllText(LogTrace.LogFilePath);
+            string log = Support.Log();
             Assert.Contains("[ERROR] QueryBuilder.BuildQuery", log.Substring((int)Math.Min(logLength, log.Length)));
         }
 

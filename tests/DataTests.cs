@@ -131,7 +131,7 @@ namespace ElvaRio.Tests
             string sql = "SELECT * FROM no_such_table_" + method;
             object result = method == "table" ? _con.ExecuteDataTable(sql).Rows.Count : method == "scalar" ? _con.ExecuteScalar(sql) : _con.ExecuteNonQuery(sql);
             Assert.Equal(method == "table" ? 0 : method == "scalar" ? null : (object)-1, result);
-            Assert.Contains("relation \"no_such_table_" + method + "\" does not exist", File.ReadAllText(LogTrace.LogFilePath));
+            Assert.Contains("relation \"no_such_table_" + method + "\" does not exist", Support.Log());
         }
 
         [Fact]
@@ -139,7 +139,7 @@ namespace ElvaRio.Tests
         {
             PostgreSqlConnection con = new PostgreSqlConnection(Cs.Replace("Password=elvario", "Password=wrong"));
             Assert.Equal("Error while opening DB.", Assert.Throws<Exception>(() => con.Open()).Message);
-            Assert.Contains("password authentication failed", File.ReadAllText(LogTrace.LogFilePath));
+            Assert.Contains("password authentication failed", Support.Log());
         }
     }
 }

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ElvaRio.Common.Log;
 using ElvaRio.Data.PostgreSql;
 using Globals = ElvaRio.WinForms.Globals;
 
@@ -29,6 +31,14 @@ namespace ElvaRio.Tests
                 if (f != null) return (T)f.GetValue(o);
             }
             throw new MissingFieldException(name);
+        }
+
+        // Reads ElvaRio.log sharing it for writing, so that a test logging on another thread meanwhile
+        // still appends its line.
+        public static string Log()
+        {
+            using (var reader = new StreamReader(new FileStream(LogTrace.LogFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                return reader.ReadToEnd();
         }
 
         public static object Scalar(string sql)
