@@ -204,6 +204,31 @@ namespace ElvaRio.Tests
             Assert.Equal(expectedWhere, sql.Contains("\nWHERE ") ? sql.Substring(sql.IndexOf("WHERE ")) : "");
         }
 
+        class Unconvertible : ColumnBase
+        {
+            public Unconvertible() : base("SALARY", DataTypes.Double) { }
+            public override void SetValue() { CustomValue = double.Parse("12a"); }
+        }
+
+        [Fact]
+        public void Field_that_cannot_take_its_input_is_invalid_with_the_error_as_message()
+        {
+            var columns = new ColumnListBase<ColumnBase> { new ColumnBase("FIRST_NAME", DataTypes.String), new Unconvertible() };
+
+            Assert.False(columns.AreAllFieldsValid());
+            Assert.Contains("format", columns.ErrorMsg);
+        }
+
+        [Fact]
+        public void Tables_are_equal_by_name_and_alias_and_never_equal_null()
+        {
+            var e = new Table("EMPLOYEES", "e", true);
+
+            Assert.True(e.Equals(new Table("EMPLOYEES", "e")));
+            Assert.False(e.Equals(null));
+            Assert.False(new Table("EMPLOYEES", null).Equals(e));
+        }
+
         [Theory]
         [InlineData(DataTypes.String, "it's", "N'it''s'")]
         [InlineData(DataTypes.ANSI_String, "it's", "'it''s'")]

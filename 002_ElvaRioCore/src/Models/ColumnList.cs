@@ -109,8 +109,9 @@ namespace ElvaRio.Core.Models
         public StringBuilder RemoveLastComma(StringBuilder sb)
         {
             // Only the final character is replaced, and only if it is a comma. "a,b," becomes
-            // "a,b", while "a,b" is unchanged.
-            sb.Replace(",", "", sb.Length - 1, 1);
+            // "a,b", while "a,b" and an empty builder are unchanged.
+            if (sb.Length > 0)
+                sb.Replace(",", "", sb.Length - 1, 1);
             return sb;
         }
 
@@ -148,8 +149,10 @@ namespace ElvaRio.Core.Models
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                this._errMsg = ex.Message;
+                return false;
             }
             return true;
         }

@@ -244,7 +244,7 @@ namespace ElvaRio.Core.Models
 			StringBuilder query = null;
 			try
 			{
-				_queryType = queryType;
+				if (_queryType != queryType) QueryType = queryType;
 				_whereStatement.QueryType = _queryType;
 
 				switch (queryType)
@@ -281,7 +281,7 @@ namespace ElvaRio.Core.Models
 		private StringBuilder BuildSelectQuery()
 		{
 			_fetchAutoNumber = false;
-			_sb.Remove(0, _sb.Length);
+			_sb = new StringBuilder();
 			StringBuilder temp = new StringBuilder();
 
 			this._selectedColumns.PrimaryTable = this._selectedColumns.GetPrimaryTable();
@@ -331,7 +331,7 @@ namespace ElvaRio.Core.Models
 		private StringBuilder BuildInsertQuery()
 		{
 			_fetchAutoNumber = false;
-			_sb.Remove(0, _sb.Length);
+			_sb = new StringBuilder();
 
 			_selectedColumns.PrimaryTable = this._selectedColumns.GetPrimaryTable();
 
@@ -352,7 +352,7 @@ namespace ElvaRio.Core.Models
 		{
 			_fetchAutoNumber = false;
 			_autoNumberSQL = string.Empty;
-			_sb.Remove(0, _sb.Length);
+			_sb = new StringBuilder();
 
 			this._selectedColumns.PrimaryTable = this._selectedColumns.GetPrimaryTable();
 
@@ -377,7 +377,7 @@ namespace ElvaRio.Core.Models
 		private StringBuilder BuildDeleteQuery()
 		{
 			_fetchAutoNumber = false;
-			_sb.Remove(0, _sb.Length);
+			_sb = new StringBuilder();
 
 			this._whereStatement.PrimaryTable = this._whereStatement.GetPrimaryTable();
 

@@ -71,11 +71,16 @@ namespace ElvaRio.Core.Models
         public bool Equals(Table other)
         {
             // Only name and alias are compared, case-sensitively, so two tables differing only in
-            // IsPrimaryTable are equal.
-            if(_name.Equals(other._name) 
-                && _alias.Equals(other._alias))
+            // IsPrimaryTable are equal. No table equals null.
+            if(other != null && string.Equals(_name, other._name) 
+                && string.Equals(_alias, other._alias))
                 return true;
             return false;
+        }
+
+        public override int GetHashCode()
+        {
+            return (_name + " " + _alias).GetHashCode();
         }
     }
 }
