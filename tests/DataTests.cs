@@ -34,6 +34,18 @@ namespace ElvaRio.Tests
             Assert.Equal(1, _con.ExecuteNonQuery("DELETE FROM employees_salary_change_log WHERE employee_id = -1"));
             object next = _con.ExecuteScalar("SELECT nextval('employees_seq')");
             Assert.Equal(Convert.ToInt32(next), _con.GetAutoNumber());
+            using (IDataReader reader = _con.ExecuteDataReader("SELECT first_name FROM employees WHERE employee_id = 160"))
+                Assert.Equal("राम", reader.Read() ? reader.GetString(0) : null);
+        }
+
+        [Fact]
+        public void Dispose_closes_the_open_connection()
+        {
+            var con = new PostgreSqlConnection(Cs);
+            con.Open();
+            IDbConnection inner = con.Connection;
+            con.Dispose();
+            Assert.Equal(ConnectionState.Closed, inner.State);
         }
 
         [Theory]

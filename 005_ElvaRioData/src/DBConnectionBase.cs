@@ -140,7 +140,9 @@ namespace ElvaRio.Data
 					{
 						if (Connection.State == ConnectionState.Open)
 						{
+							_connection.Close();
 						}
+						_connection.Dispose();
 					}
 				}
 
@@ -155,7 +157,7 @@ namespace ElvaRio.Data
 		/// </summary>
 		~DBConnectionBase()
 		{
-			Dispose(true);
+			Dispose(false);
 			GC.SuppressFinalize(this);
 		}
 
@@ -458,13 +460,13 @@ namespace ElvaRio.Data
 		/// </summary>
 		/// <param name="commandText"></param>
 		/// <returns></returns>
-		public System.Data.Common.DbDataAdapter ExecuteDataReader(string commandText)
+		public System.Data.Common.DbDataReader ExecuteDataReader(string commandText)
 		{
 			return ExecuteDataReader(commandText, CommandBehavior.Default);
 		}
 
 
-		public System.Data.Common.DbDataAdapter ExecuteDataReader(StringBuilder commandText)
+		public System.Data.Common.DbDataReader ExecuteDataReader(StringBuilder commandText)
 		{
 			return ExecuteDataReader(commandText.ToString(), CommandBehavior.Default);
 		}
@@ -474,7 +476,7 @@ namespace ElvaRio.Data
 		/// </summary>
 		/// <param name="commandText"></param>
 		/// <returns></returns>
-		public System.Data.Common.DbDataAdapter ExecuteDataReader(string commandText, CommandBehavior behaviour)
+		public System.Data.Common.DbDataReader ExecuteDataReader(string commandText, CommandBehavior behaviour)
 		{
 			if (isAppClosing)
 			{
@@ -486,21 +488,25 @@ namespace ElvaRio.Data
 				return null;
 			}
 
-			System.Data.Common.DbDataAdapter dataReader = null;
+			System.Data.Common.DbDataReader dataReader = null;
 			IDbCommand cmd = null;
 			try
 			{
 				// Get Command object.
 				cmd = GetCommand(commandText);
-				dataReader = (System.Data.Common.DbDataAdapter)cmd.ExecuteReader(behaviour);
+				dataReader = (System.Data.Common.DbDataReader)cmd.ExecuteReader(behaviour);
 			}
-			catch
+			catch (Exception e)
 			{
+				LogTrace.WriteErrorLog(GetType().Name, MethodBase.GetCurrentMethod().Name, e.ToString());
+				LogTrace.WriteDebugLog(GetType().Name, MethodBase.GetCurrentMethod().Name, commandText);
 			}
 			finally
 			{
 				commandText = string.Empty;
-				DataGeneral.DisposeObject(cmd);
+				// The command stays with the open reader it returns.
+				if (dataReader == null)
+					DataGeneral.DisposeObject(cmd);
 			}
 			return dataReader;
 		}

@@ -146,8 +146,8 @@ namespace ElvaRio.Data
 				if (!dir.Exists)
 					dir.Create();
 
-				FileStream stream = file.Create();
 				byte[] data = GetResourceFileContent(_resourceFileName);
+				FileStream stream = file.Create();
 				if (data != null && data.Length > 0)
 				{
 					stream.Write(data, 0, data.Length);

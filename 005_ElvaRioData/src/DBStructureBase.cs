@@ -187,6 +187,7 @@ namespace ElvaRio.Data
 
                 Win32.CloseHandle(handle);
                 handle = IntPtr.Zero;
+                disposed = true;
             }
         }
         #region Public Properties
@@ -357,7 +358,7 @@ namespace ElvaRio.Data
             if (!DoesTableExists(pTable))
             {
 
-                cmd = _con.Connection.CreateCommand();
+                using (cmd = _con.Connection.CreateCommand())
                 try
                 {
                     _con.ExecuteNonQuery(createTableQuery);
@@ -381,18 +382,20 @@ namespace ElvaRio.Data
         {
             if (DoesTableExists(pTable))
             {
-                cmd = _con.Connection.CreateCommand();
-                // The name is inserted unquoted and must already be a valid identifier, e.g.
-                // ORDERS gives "drop table ORDERS".
-                string sqlDropTable = string.Format("drop table {0}", pTable);
-                try
+                using (cmd = _con.Connection.CreateCommand())
                 {
-                    _con.ExecuteNonQuery(sqlDropTable);
-                    LogTrace.WriteInfoLog(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, string.Format("Table [{0}] dropped. Drop sql query {1}", pTable, sqlDropTable));
-                }
-                catch (Exception ex)
-                {
-                    LogTrace.WriteErrorLog(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.ToString(), false);
+                    // The name is inserted unquoted and must already be a valid identifier, e.g.
+                    // ORDERS gives "drop table ORDERS".
+                    string sqlDropTable = string.Format("drop table {0}", pTable);
+                    try
+                    {
+                        _con.ExecuteNonQuery(sqlDropTable);
+                        LogTrace.WriteInfoLog(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, string.Format("Table [{0}] dropped. Drop sql query {1}", pTable, sqlDropTable));
+                    }
+                    catch (Exception ex)
+                    {
+                        LogTrace.WriteErrorLog(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.ToString(), false);
+                    }
                 }
             }
         }
