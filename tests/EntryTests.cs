@@ -103,6 +103,7 @@ namespace ElvaRio.Tests
                     Field<ListPresenter>(form, "_presnter").LoadData();
                     Grid grid = Field<Grid>(form, "grid1");
                     int row = Enumerable.Range(grid.FixedRows, grid.Rows - grid.FixedRows).Single(r => grid.Cell(r, 1).Text == id.ToString());
+                    Assert.Contains(Enumerable.Range(grid.FixedRows, grid.Rows - grid.FixedRows), r => grid.Cell(r, 1).Text == "104" && grid.Cell(r, 7).Text == (DateTime.Today.Year - 2007).ToString());
                     grid.Cell(row, 2).SetFocus();
                     string shown = null;
                     Answering(() => Field<Button>(form, "EditButton").PerformClick(), child => child.BeginInvoke((Action)delegate

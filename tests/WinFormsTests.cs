@@ -178,6 +178,9 @@ namespace ElvaRio.Tests
                 Assert.Equal(new Point(form2.Width - 24, 17), form2.CloseButton.Location);
                 Assert.Equal(36, form3.TitleBarSize.Height);
                 Assert.Equal(new Point(form3.Width - 24, 8), form3.CloseButton.Location);
+                Image before = form3.BackgroundImage;
+                form3.Height += 10;
+                Assert.Throws<ArgumentException>(() => before.Width);
             }
         }
     }

@@ -18,7 +18,7 @@ CREATE TABLE JOBS (
     MAX_SALARY numeric(8,2)
 );
 
--- The entry forms name both JOBS and JOBS1 for the job list.
+-- A view of the job list.
 CREATE VIEW JOBS1 AS SELECT JOB_ID, JOB_TITLE FROM JOBS;
 
 CREATE TABLE DEPARTMENTS (

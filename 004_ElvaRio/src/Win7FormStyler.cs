@@ -48,8 +48,8 @@ namespace ElvaRio
 
             // This throws if the form is no taller than the title bar, because a bitmap needs a
             // positive height.
-            Bitmap pp = new Bitmap(size.Width, size.Height - Convert.ToInt32(Form.TitleBarSize.Height));
-            g.DrawImage(pp, new Rectangle(new Point(0, (int)(Form.TitleBarSize.Height) - 3), new Size(size.Width, size.Height - (int)Form.TitleBarSize.Height+6)));
+            using (Bitmap pp = new Bitmap(size.Width, size.Height - Convert.ToInt32(Form.TitleBarSize.Height)))
+                g.DrawImage(pp, new Rectangle(new Point(0, (int)(Form.TitleBarSize.Height) - 3), new Size(size.Width, size.Height - (int)Form.TitleBarSize.Height+6)));
             // The header is stretched 3 px past the title bar so it overlaps the tops of the side
             // borders.
             g.DrawImage(headerPart, 0, 0, size.Width, Form.TitleBarSize.Height + 3);
@@ -57,6 +57,11 @@ namespace ElvaRio
             g.DrawImage(HorizontalBorder, 0, size.Height - Convert.ToInt32(HorizontalBorder.Height), size.Width, HorizontalBorder.Height);
 
             g.DrawImage(VerticalBorderOnLeft, 0, (float)Form.TitleBarSize.Height, (float)VerticalBorderOnLeft.Width, (float)(size.Height - Form.TitleBarSize.Height));
+            // Each Resources get reads a new bitmap, so the four are disposed once drawn.
+            headerPart.Dispose();
+            VerticalBorderOnRight.Dispose();
+            HorizontalBorder.Dispose();
+            VerticalBorderOnLeft.Dispose();
 
             #region DrawString()
             int leng = this.Form.Text.Length;
@@ -85,7 +90,8 @@ namespace ElvaRio
                     // The text area starts 4 px in and ends 16 px short of the right edge: a 598
                     // px wide form gives 578 px.
                     Rectangle rect = new Rectangle(4, 2, size.Width  - 20, System.Convert.ToInt32(Math.Truncate(Form.TitleBarSize.Height)));
-                    g.DrawString(this.Form.Text, this.Form.TitleFont, new SolidBrush(this.Form.TitleForeColor), rect, sf);
+                    using (Brush brush = new SolidBrush(this.Form.TitleForeColor))
+                        g.DrawString(this.Form.Text, this.Form.TitleFont, brush, rect, sf);
                 }
             }
             #endregion

@@ -44,9 +44,14 @@ namespace ElvaRio
             else
             {
                 // This is set first because the styler builds the sized image from the current
-                // BackgroundImage.
-                this.BackgroundImage = Resources.body;
-                this.BackgroundImage = _formStyler.GetBackGroundImage(this.BackgroundImage, this.Size);
+                // BackgroundImage. The body image and the previous sized image are disposed once
+                // the new one has replaced them.
+                using (Image old = this.BackgroundImage)
+                using (Image body = Resources.body)
+                {
+                    this.BackgroundImage = body;
+                    this.BackgroundImage = _formStyler.GetBackGroundImage(this.BackgroundImage, this.Size);
+                }
             }
 
             // Buttons are placed last so they follow the new size and title bar height.

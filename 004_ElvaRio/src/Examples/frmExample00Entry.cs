@@ -130,7 +130,7 @@ namespace ElvaRio.Examples
             _comboLoader.ComboLoadinfoItems.Add(
                     new ComboBoxLoadInfo("job_id", //Column Name that is bound
                                          "job_title", //Column that will be shown in combobox
-                                         "jobs1", //Table from to data to fill combobox
+                                         "jobs", //Table from to data to fill combobox
                                          JobComboBox, //Combobox to be filled with data
                                          true //Include an empty item into the list
                                          ));

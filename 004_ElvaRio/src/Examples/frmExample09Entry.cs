@@ -485,7 +485,7 @@ namespace ElvaRio.Examples
 
         private void LoadComoboData()
         {
-            _comboLoader.ComboLoadinfoItems.Add(new ComboBoxLoadInfo("job_id", "job_title", "jobs1", JobComboBox, true));
+            _comboLoader.ComboLoadinfoItems.Add(new ComboBoxLoadInfo("job_id", "job_title", "jobs", JobComboBox, true));
             // The manager list only offers employees whose ID appears as some employee's
             // manager_id. The SQL || operator joins the names, so first name "A" and last name "B"
             // show as "A B".

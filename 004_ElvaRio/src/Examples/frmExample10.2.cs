@@ -21,7 +21,8 @@ namespace ElvaRio.Examples
 		public void DisplayExamples()
 		{
 			_dg.Rows.Clear();
-			_dg.Rows.Add(this.Count);
+			if (this.Count > 0)
+				_dg.Rows.Add(this.Count);
 			int i = 0;
 			foreach (var item in this)
 			{

@@ -492,7 +492,7 @@ namespace ElvaRio.Examples
             // DateTime.Today is read once, when the constructor binds the columns, not at each
             // save.
             _salaryChageLogPsntr.AddColumn(new ControlColumn("changed_date", DataTypes.DateTime, DateTime.Today));
-            _salaryChageLogPsntr.AddColumn(new ControlColumn("salary", DataTypes.IntValue, SalaryTextBox));
+            _salaryChageLogPsntr.AddColumn(new ControlColumn("salary", DataTypes.Numeric, SalaryTextBox));
         }
 
         void frmExample10Entry_Load(object sender, EventArgs e)
