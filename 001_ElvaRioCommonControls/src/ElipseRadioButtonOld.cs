@@ -48,6 +48,8 @@ namespace ElvaRio.CommonControls
         Color _dashLineColor = Color.Black;
         int _dashLineWidth = 1;
 
+        bool _basePainting = false;
+
         System.ComponentModel.IContainer components = null;
 
         /// <summary>
@@ -280,6 +282,16 @@ namespace ElvaRio.CommonControls
         }
 
         /// <summary>
+        /// Reads as empty while the base class paints, so the only text shown is the centred text
+        /// OnPaint draws.
+        /// </summary>
+        public override string Text
+        {
+            get { return _basePainting ? string.Empty : base.Text; }
+            set { base.Text = value; }
+        }
+
+        /// <summary>
         /// Returning false stops the base control drawing its own focus rectangle, so the dash line
         /// from DrawFocusDashLine is the only focus mark.
         /// </summary>
@@ -369,12 +381,20 @@ namespace ElvaRio.CommonControls
                 }
 
                 // The Region is rebuilt on every paint, so a resize or an ellipse change reshapes
-                // the clickable area from the next paint on.
-                Region = new Region(grPath);
+                // the clickable area from the next paint on. It is set only when its shape changed,
+                // because setting it repaints the control.
+                Region region = new Region(grPath);
+                grPath.Dispose();
+                if (this.Region != null && this.Region.Equals(region, pevent.Graphics))
+                    region.Dispose();
+                else
+                    this.Region = region;
               
-                // The standard button is painted first; the state image and text are drawn over
-                // it.
+                // The standard button is painted first, without its own text; the state image and
+                // text are drawn over it.
+                _basePainting = true;
                 base.OnPaint(pevent);
+                _basePainting = false;
                 
                 // States are tried in the order disabled, checked, pressed, hovered, focused. Each
                 // branch returns, so an earlier state hides all later ones and only one overlay is
@@ -384,17 +404,19 @@ namespace ElvaRio.CommonControls
                     if (_disabledImage != null)
                         pevent.Graphics.DrawImage(_disabledImage, 0, 0, Width, Height);
 
-                    pevent.Graphics.DrawString(this.Text, _disabledFont, new SolidBrush(_disabledForeColor), (ClientSize.Width - size.Width) / 2, (ClientSize.Height - size.Height) / 2);
+                    using (SolidBrush brush = new SolidBrush(_disabledForeColor))
+                        pevent.Graphics.DrawString(this.Text, _disabledFont, brush, (ClientSize.Width - size.Width) / 2, (ClientSize.Height - size.Height) / 2);
 
                  
                     return;
                 }
-                // This branch draws only the image, so the only text shown is the text
-                // base.OnPaint drew underneath.
+                // This branch draws the image and the text in Font and ForeColor.
                 if (Checked)
                 {
                     if (_checkedImage != null)
                         pevent.Graphics.DrawImage(_checkedImage, 0, 0, Width, Height);
+                    using (SolidBrush brush = new SolidBrush(ForeColor))
+                        pevent.Graphics.DrawString(Text, Font, brush, (ClientSize.Width - size.Width) / 2, (ClientSize.Height - size.Height) / 2);
                    
                     return;
                 }
@@ -404,7 +426,8 @@ namespace ElvaRio.CommonControls
                     if (_pressedImage != null)
                         pevent.Graphics.DrawImage(_pressedImage, 0, 0, Width, Height);
 
-                    pevent.Graphics.DrawString(Text, _pressedFont, new SolidBrush(_pressedForeColor), (ClientSize.Width - size.Width) / 2, (ClientSize.Height - size.Height) / 2);
+                    using (SolidBrush brush = new SolidBrush(_pressedForeColor))
+                        pevent.Graphics.DrawString(Text, _pressedFont, brush, (ClientSize.Width - size.Width) / 2, (ClientSize.Height - size.Height) / 2);
                     return;
                 }
 
@@ -414,11 +437,12 @@ namespace ElvaRio.CommonControls
                         pevent.Graphics.DrawImage(_hoverImage, 0, 0, Width, Height);
 
                     if(_hoverFont != null)
-                        pevent.Graphics.DrawString(Text,
-                                                    _hoverFont,
-                                                    new SolidBrush(_hoverForeColor),
-                                                    (ClientSize.Width - size.Width) / 2,
-                                                    (ClientSize.Height - size.Height) / 2);
+                        using (SolidBrush brush = new SolidBrush(_hoverForeColor))
+                            pevent.Graphics.DrawString(Text,
+                                                        _hoverFont,
+                                                        brush,
+                                                        (ClientSize.Width - size.Width) / 2,
+                                                        (ClientSize.Height - size.Height) / 2);
 
                     return;
                 }
@@ -433,16 +457,19 @@ namespace ElvaRio.CommonControls
                         pevent.Graphics.DrawImage(_FocussedImage, 0, 0, Width, Height);
 
 
-                    pevent.Graphics.DrawString(Text, _focussedFont, new SolidBrush(_FocusedForeColor), (ClientSize.Width - size.Width) / 2, (ClientSize.Height - size.Height) / 2);
+                    using (SolidBrush brush = new SolidBrush(_FocusedForeColor))
+                        pevent.Graphics.DrawString(Text, _focussedFont, brush, (ClientSize.Width - size.Width) / 2, (ClientSize.Height - size.Height) / 2);
                     DrawFocusDashLine(pevent);
                     return;
                 }
                 else
                 {
                     // When no state applies, the background image is drawn again over the base
-                    // paint, stretched to the full control size.
+                    // paint, stretched to the full control size, and the text over it.
                     if (BackgroundImage != null)
                         pevent.Graphics.DrawImage(BackgroundImage, 0, 0, Width, Height);
+                    using (SolidBrush brush = new SolidBrush(ForeColor))
+                        pevent.Graphics.DrawString(Text, Font, brush, (ClientSize.Width - size.Width) / 2, (ClientSize.Height - size.Height) / 2);
                 }
             }
         }
@@ -468,13 +495,13 @@ namespace ElvaRio.CommonControls
             {
                 grPath.StartFigure();
                 grPath.AddArc(new Rectangle(2, 2, _widthEllipse, _heightEllipse), 180, 90); //左上角   
-                grPath.AddArc(new Rectangle(this.Width - 4 - _widthEllipse, 2, _widthEllipse, _heightEllipse), -90, 90); //右上角   
-                grPath.AddArc(new Rectangle(this.Width - 4 - _widthEllipse,
-                                            this.Height - 4 - _heightEllipse,
+                grPath.AddArc(new Rectangle(this.Width - 2 - _widthEllipse, 2, _widthEllipse, _heightEllipse), -90, 90); //右上角   
+                grPath.AddArc(new Rectangle(this.Width - 2 - _widthEllipse,
+                                            this.Height - 2 - _heightEllipse,
                                             _widthEllipse,
                                             _heightEllipse), 0, 90); //右下角   
                 grPath.AddArc(new Rectangle(2,
-                                            this.Height - 4 - _heightEllipse,
+                                            this.Height - 2 - _heightEllipse,
                                             _widthEllipse,
                                             _heightEllipse), 90, 90); //左下角   
                 grPath.CloseFigure();
@@ -489,7 +516,8 @@ namespace ElvaRio.CommonControls
             Pen focusPen = new Pen(_dashLineColor, _dashLineWidth);
             focusPen.DashPattern = new float[] { 2, 1, 2, 1 };
             pevent.Graphics.DrawPath(focusPen, grPath);
-           
+            focusPen.Dispose();
+            grPath.Dispose();
         }
 
         /// <summary>

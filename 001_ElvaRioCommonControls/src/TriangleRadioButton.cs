@@ -511,9 +511,8 @@ namespace ElvaRio.CommonControls
                                 grPath.AddPolygon(new Point[] { new Point(0, 0), new Point(Width, 0), new Point(Width, Height) });
                                 break;
                             case EDirection.RightTop:
-                                // RightTop stops its top edge at half the width: Width 100 and
-                                // Height 60 give (0,0), (50,0), (0,60).
-                                grPath.AddPolygon(new Point[] { new Point(0, 0), new Point(Width / 2, 0), new Point(0, Height) });
+                                // Same corners as DownLeft.
+                                grPath.AddPolygon(new Point[] { new Point(0, 0), new Point(Width, 0), new Point(0, Height) });
                                 break;
                             case EDirection.RightMiddle:
                                 grPath.AddPolygon(new Point[] { new Point(0, 0), new Point(Width, Height/2), new Point(0, Height) });
@@ -523,8 +522,8 @@ namespace ElvaRio.CommonControls
                                 grPath.AddPolygon(new Point[] { new Point(0, 0), new Point(Width, Height), new Point(0, Height) });
                                 break;
                             case EDirection.LeftTop:
-                                // Same corners as DownLeft.
-                                grPath.AddPolygon(new Point[] { new Point(0, 0), new Point(Width, 0), new Point(0, Height) });
+                                // Same corners as DownRight.
+                                grPath.AddPolygon(new Point[] { new Point(0, 0), new Point(Width, 0), new Point(Width, Height) });
                                 break;
                             case EDirection.LeftMiddle:
                                 grPath.AddPolygon(new Point[] { new Point(0, Height/2), new Point(Width, 0), new Point(Width, Height) });
@@ -538,8 +537,17 @@ namespace ElvaRio.CommonControls
                 }
 
                 // The Region is rebuilt on every paint, so a size or direction change reshapes the
-                // clickable area from the next paint on.
-                Region = new Region(grPath);
+                // clickable area from the next paint on. It is only set when its shape changed,
+                // because setting it repaints the control.
+                Region region = new Region(grPath);
+                grPath.Dispose();
+                if (this.Region != null && this.Region.Equals(region, pevent.Graphics))
+                    region.Dispose();
+                else
+                    this.Region = region;
+                // Text is drawn in the font and colour of the state chosen below.
+                Font textFont = Font;
+                Color textColor = ForeColor;
 
                 // base.OnPaint is not called on this path, so only these images and the text below
                 // are drawn. A disabled control without a disabled image gets no image. A checked
@@ -548,7 +556,7 @@ namespace ElvaRio.CommonControls
                 {
                     if (_disabledImage != null)
                         pevent.Graphics.DrawImage(_disabledImage, 0, 0, Width, Height);
-                   
+                    textFont = _disabledFont;
                 }
                 else if (Checked && _checkedImage != null)
                 {
@@ -558,15 +566,21 @@ namespace ElvaRio.CommonControls
                 {
                     if (_pressedImage != null)
                         pevent.Graphics.DrawImage(_pressedImage, 0, 0, Width, Height);
+                    textFont = _pressedFont;
+                    textColor = _pressedForeColor;
                 }
                 else if (_hovered && _hoverImage != null)
                 {
                     pevent.Graphics.DrawImage(_hoverImage, 0, 0, Width, Height);
+                    textFont = _hoverFont;
+                    textColor = _hoverForeColor;
                 }
                 else if (_focussed)
                 {
                     if (_FocussedImage != null)
                         pevent.Graphics.DrawImage(_FocussedImage, 0, 0, Width, Height);
+                    textFont = _focussedFont;
+                    textColor = _FocusedForeColor;
 
                     // The dash line belongs only to the focused branch, so it is hidden whenever
                     // an earlier branch applies.
@@ -586,7 +600,7 @@ namespace ElvaRio.CommonControls
                     // Empty text skips all of this. The text is centred on the client area, not on
                     // the triangle. Example: client 120x40 and text 60x20 draw at (30, 10), so a
                     // narrow tip of the Region can clip the text.
-                    size = pevent.Graphics.MeasureString(Text, Font);
+                    size = pevent.Graphics.MeasureString(Text, textFont);
 
                     StringFormat stringFormat = new StringFormat();
                     stringFormat.Alignment = StringAlignment.Near;
@@ -602,23 +616,26 @@ namespace ElvaRio.CommonControls
                     // text offset each time draw is called. i.e. Put calculation into here
                     if (!Enabled && _disabledImage != null)
                     {
-                        // Text uses Font and ForeColor in every state. The disabled colour applies
-                        // only when the control is disabled and a disabled image is set, so a
-                        // disabled control without that image keeps ForeColor.
-                        pevent.Graphics.DrawString(this.Text,
-                                               Font,
-                                               new SolidBrush(_disabledForeColor),
-                                               (ClientSize.Width - size.Width) / 2,
-                                               (ClientSize.Height - size.Height) / 2);
+                        // The disabled colour applies only when the control is disabled and a
+                        // disabled image is set, so a disabled control without that image keeps
+                        // ForeColor.
+                        using (SolidBrush brush = new SolidBrush(_disabledForeColor))
+                            pevent.Graphics.DrawString(this.Text,
+                                                   textFont,
+                                                   brush,
+                                                   (ClientSize.Width - size.Width) / 2,
+                                                   (ClientSize.Height - size.Height) / 2);
                     }
                     else
                     {
-                        pevent.Graphics.DrawString(this.Text,
-                                                Font,
-                                                new SolidBrush(ForeColor),
-                                                (ClientSize.Width - size.Width) / 2,
-                                                (ClientSize.Height - size.Height) / 2);
+                        using (SolidBrush brush = new SolidBrush(textColor))
+                            pevent.Graphics.DrawString(this.Text,
+                                                    textFont,
+                                                    brush,
+                                                    (ClientSize.Width - size.Width) / 2,
+                                                    (ClientSize.Height - size.Height) / 2);
                     }
+                    stringFormat.Dispose();
 
                 }
 
@@ -653,6 +670,8 @@ namespace ElvaRio.CommonControls
             // Entries are multiples of the pen width: width 1 gives 2 px dashes with 1 px gaps.
             focusPen.DashPattern = new float[] { 2, 1, 2, 1 };
             pevent.Graphics.DrawPath(focusPen, grPath);
+            focusPen.Dispose();
+            grPath.Dispose();
         }
        #endregion
     }

@@ -57,10 +57,12 @@ namespace MelviNia.CommonControls
             {
               
 
-                Font f = new Font(_font.Name, _font.Size);
-                // A 1 by 1 size keeps the native tooltip window almost invisible, since the text
-                // is shown in the label instead.
-                e.ToolTipSize = new Size(1, 1);
+                using (Font f = new Font(_font.Name, _font.Size))
+                {
+                    // A 1 by 1 size keeps the native tooltip window almost invisible, since the
+                    // text is shown in the label instead.
+                    e.ToolTipSize = new Size(1, 1);
+                }
             }
             catch (Exception)
             {
@@ -80,14 +82,15 @@ namespace MelviNia.CommonControls
                 format.LineAlignment = StringAlignment.Center;
                 format.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.None;
                 format.FormatFlags = StringFormatFlags.NoWrap;
-                // A label image is resampled to the label's current size each time the tip draws.
-                if (DisplayLabel.Image != null)
+                // A label image is resampled to the label's current size when the sizes differ.
+                if (DisplayLabel.Image != null && DisplayLabel.Image.Size != DisplayLabel.Size)
                 {
                     DisplayLabel.Image = ChangeImageSize(DisplayLabel.Image, DisplayLabel.Size);
                 }
 
-                // A new MouseLeave handler is attached on every draw, so after several shows,
-                // leaving the control runs clearLabel once for each draw.
+                // The MouseLeave handler is detached before it is attached, so leaving the control
+                // runs clearLabel once however often the tip was drawn.
+                e.AssociatedControl.MouseLeave -= new EventHandler(AssociatedControl_MouseLeave);
                 e.AssociatedControl.MouseLeave += new EventHandler(AssociatedControl_MouseLeave);
                 DisplayLabel.Text = e.ToolTipText;
                 _displayLabel.Show();

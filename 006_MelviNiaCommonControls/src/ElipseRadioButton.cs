@@ -411,7 +411,18 @@ namespace MelviNia.CommonControls
                 path.AddRectangle(new Rectangle(0, 0, this.Width, this.Height));
             }
 
-            this.Region = new System.Drawing.Region(path);
+            // The Region is set only when its shape changed, because setting it repaints the
+            // control.
+            System.Drawing.Region region = new System.Drawing.Region(path);
+            path.Dispose();
+            if (this.Region != null && this.Region.Equals(region, pevent.Graphics))
+            {
+                region.Dispose();
+            }
+            else
+            {
+                this.Region = region;
+            }
             base.OnPaint(pevent);
 
 
@@ -443,8 +454,9 @@ namespace MelviNia.CommonControls
                     Console.WriteLine("Enabled false unchecked");
                 }
 
-                pevent.Graphics.DrawString(this._buttonText, this._disabledFont, new SolidBrush(this._disabledForeColor),
-                                   (this.ClientSize.Width - stringSize.Width) / 2, (this.ClientSize.Height - stringSize.Height) / 2);
+                using (SolidBrush brush = new SolidBrush(this._disabledForeColor))
+                    pevent.Graphics.DrawString(this._buttonText, this._disabledFont, brush,
+                                       (this.ClientSize.Width - stringSize.Width) / 2, (this.ClientSize.Height - stringSize.Height) / 2);
             }
             else
             {
@@ -476,8 +488,9 @@ namespace MelviNia.CommonControls
                     }
                     if (this._hoverFont != null)
                     {
-                        pevent.Graphics.DrawString(this._buttonText, this._hoverFont, new SolidBrush(this._hoverForeColor),
-                                               (this.ClientSize.Width - stringSize.Width) / 2, (this.ClientSize.Height - stringSize.Height) / 2);
+                        using (SolidBrush brush = new SolidBrush(this._hoverForeColor))
+                            pevent.Graphics.DrawString(this._buttonText, this._hoverFont, brush,
+                                                   (this.ClientSize.Width - stringSize.Width) / 2, (this.ClientSize.Height - stringSize.Height) / 2);
                     }
                 }
                 else
@@ -500,8 +513,9 @@ namespace MelviNia.CommonControls
                     }
                     if (this.Font != null)
                     {
-                        pevent.Graphics.DrawString(this._buttonText, this.Font, new SolidBrush(this.ForeColor),
-                                               (this.ClientSize.Width - stringSize.Width) / 2, (this.ClientSize.Height - stringSize.Height) / 2);
+                        using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                            pevent.Graphics.DrawString(this._buttonText, this.Font, brush,
+                                                   (this.ClientSize.Width - stringSize.Width) / 2, (this.ClientSize.Height - stringSize.Height) / 2);
 
                     }
                 }
@@ -532,9 +546,9 @@ namespace MelviNia.CommonControls
             {
                 path.StartFigure();
                 path.AddArc(new System.Drawing.Rectangle(2, 2, _widthEllipse, _heightEllipse), 180, 90);
-                path.AddArc(new System.Drawing.Rectangle(this.Width - 4 - _widthEllipse, 2, _widthEllipse, _heightEllipse), -90, 90);
-                path.AddArc(new System.Drawing.Rectangle(this.Width - 4 - _widthEllipse, this.Height - 4 - _heightEllipse, _widthEllipse, _heightEllipse), 0, 90);
-                path.AddArc(new System.Drawing.Rectangle(2, this.Height - 4 - _heightEllipse, _widthEllipse, _heightEllipse), 90, 90);
+                path.AddArc(new System.Drawing.Rectangle(this.Width - 2 - _widthEllipse, 2, _widthEllipse, _heightEllipse), -90, 90);
+                path.AddArc(new System.Drawing.Rectangle(this.Width - 2 - _widthEllipse, this.Height - 2 - _heightEllipse, _widthEllipse, _heightEllipse), 0, 90);
+                path.AddArc(new System.Drawing.Rectangle(2, this.Height - 2 - _heightEllipse, _widthEllipse, _heightEllipse), 90, 90);
                 path.CloseFigure();
             }
             else
@@ -547,8 +561,8 @@ namespace MelviNia.CommonControls
 
 
             pevent.Graphics.DrawPath(dashPen, path);
-
-
+            dashPen.Dispose();
+            path.Dispose();
         }
 
         protected override void Dispose(bool disposing)

@@ -209,6 +209,16 @@ namespace MelviNia.CommonControls
         }
 
         /// <summary>
+        /// Reads as empty while the base class paints, so the only text shown is the centred text
+        /// OnPaint draws.
+        /// </summary>
+        public override string Text
+        {
+            get { return _basePainting ? string.Empty : base.Text; }
+            set { base.Text = value; }
+        }
+
+        /// <summary>
         /// Hides the standard focus rectangle; DrawFocusDashLine draws the focus outline instead.
         /// </summary>
         protected override bool ShowFocusCues
@@ -287,9 +297,22 @@ namespace MelviNia.CommonControls
                 path.AddRectangle(new Rectangle(0, 0, this.Width, this.Height));
             }
             // The Region is rebuilt on every paint, so resizing or new ellipse values take effect
-            // on the next repaint. Clicks and drawing outside the rounded outline are clipped.
-            this.Region = new Region(path);
+            // on the next repaint. Clicks and drawing outside the rounded outline are clipped. It
+            // is set only when its shape changed, because setting it repaints the control.
+            Region region = new Region(path);
+            path.Dispose();
+            if (this.Region != null && this.Region.Equals(region, pevent.Graphics))
+            {
+                region.Dispose();
+            }
+            else
+            {
+                this.Region = region;
+            }
+            // The base draws no text of its own; each state below draws it.
+            _basePainting = true;
             base.OnPaint(pevent);
+            _basePainting = false;
 
             if (this.Enabled == false)
             {
@@ -297,18 +320,21 @@ namespace MelviNia.CommonControls
                 {
                     pevent.Graphics.DrawImage(_disabledImage, 0, 0, this.Width, this.Height);
                 }
-                pevent.Graphics.DrawString(this.Text, this._disabledFont, new SolidBrush(_disabledForeColor), (this.ClientSize.Width - textSize.Width) / 2, (this.ClientSize.Height - textSize.Height) / 2);
+                using (SolidBrush brush = new SolidBrush(_disabledForeColor))
+                    pevent.Graphics.DrawString(this.Text, this._disabledFont, brush, (this.ClientSize.Width - textSize.Width) / 2, (this.ClientSize.Height - textSize.Height) / 2);
                 return;
 
             }
-            // The checked branch draws only CheckedImage and returns, so pressed, hover and focus
-            // looks never show while checked.
+            // The checked branch draws only CheckedImage and the text, and returns, so pressed,
+            // hover and focus looks never show while checked.
             if (Checked == true)
             {
                 if (_checkedImage != null)
                 {
                     pevent.Graphics.DrawImage(_checkedImage, 0, 0, this.Width, this.Height);
                 }
+                using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                    pevent.Graphics.DrawString(this.Text, this.Font, brush, (this.ClientSize.Width - textSize.Width) / 2, (this.ClientSize.Height - textSize.Height) / 2);
                 
                 return;
             }
@@ -320,7 +346,8 @@ namespace MelviNia.CommonControls
                 {
                     pevent.Graphics.DrawImage(_pressedImage, 0, 0, this.Width, this.Height);
                  }
-                pevent.Graphics.DrawString(this.Text, _pressedFont, new SolidBrush(_pressedForeColor), (this.ClientSize.Width - textSize.Width) / 2, (this.ClientSize.Height - textSize.Height) / 2);
+                using (SolidBrush brush = new SolidBrush(_pressedForeColor))
+                    pevent.Graphics.DrawString(this.Text, _pressedFont, brush, (this.ClientSize.Width - textSize.Width) / 2, (this.ClientSize.Height - textSize.Height) / 2);
                 
                 return;
             }
@@ -333,7 +360,8 @@ namespace MelviNia.CommonControls
                 }
                 if (_hoverFont != null)
                 {
-                    pevent.Graphics.DrawString(this.Text, _hoverFont, new SolidBrush(_hoverForeColor), (this.ClientSize.Width - textSize.Width) / 2, (this.ClientSize.Height - textSize.Height) / 2);
+                    using (SolidBrush brush = new SolidBrush(_hoverForeColor))
+                        pevent.Graphics.DrawString(this.Text, _hoverFont, brush, (this.ClientSize.Width - textSize.Width) / 2, (this.ClientSize.Height - textSize.Height) / 2);
                 }
               
                 return;
@@ -345,7 +373,8 @@ namespace MelviNia.CommonControls
                 {
                     pevent.Graphics.DrawImage(_FocussedImage, 0, 0, this.Width, this.Height);
                 }
-                pevent.Graphics.DrawString(this.Text, _focussedFont, new SolidBrush(_FocusedForeColor), (this.ClientSize.Width - textSize.Width) / 2, (this.ClientSize.Height - textSize.Height) / 2);
+                using (SolidBrush brush = new SolidBrush(_FocusedForeColor))
+                    pevent.Graphics.DrawString(this.Text, _focussedFont, brush, (this.ClientSize.Width - textSize.Width) / 2, (this.ClientSize.Height - textSize.Height) / 2);
 
              
                 DrawFocusDashLine(pevent);
@@ -357,6 +386,8 @@ namespace MelviNia.CommonControls
                 pevent.Graphics.DrawImage(this.BackgroundImage, 0, 0, this.Width, this.Height);
 
             }
+            using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                pevent.Graphics.DrawString(this.Text, this.Font, brush, (this.ClientSize.Width - textSize.Width) / 2, (this.ClientSize.Height - textSize.Height) / 2);
         }
 
         /// <summary>
@@ -379,9 +410,9 @@ namespace MelviNia.CommonControls
             {
                 path.StartFigure();
                 path.AddArc(new Rectangle(2, 2, _widthEllipse, _heightEllipse), 180, 90);
-                path.AddArc(new Rectangle(Width - 4 - _widthEllipse, 2, _widthEllipse, _heightEllipse), -90, 90);
-                path.AddArc(new Rectangle(Width - 4 - _widthEllipse, Height - 4 - _heightEllipse, _widthEllipse, _heightEllipse), 0, 90);
-                path.AddArc(new Rectangle(2, Height - 4 - _heightEllipse, _widthEllipse, _heightEllipse), 90, 90);
+                path.AddArc(new Rectangle(Width - 2 - _widthEllipse, 2, _widthEllipse, _heightEllipse), -90, 90);
+                path.AddArc(new Rectangle(Width - 2 - _widthEllipse, Height - 2 - _heightEllipse, _widthEllipse, _heightEllipse), 0, 90);
+                path.AddArc(new Rectangle(2, Height - 2 - _heightEllipse, _widthEllipse, _heightEllipse), 90, 90);
                 path.CloseFigure();
             }
             else
@@ -394,6 +425,8 @@ namespace MelviNia.CommonControls
             // on, 1 off.
             p.DashPattern = new float[] { 2, 1, 2, 1 };
             pevent.Graphics.DrawPath(p, path);
+            p.Dispose();
+            path.Dispose();
         }
 
         protected override void Dispose(bool disposing)
@@ -431,6 +464,7 @@ namespace MelviNia.CommonControls
         private bool _hovered = false;
         private bool _focussed = false;
         private bool _pressed = false;
+        private bool _basePainting = false;
 
        
         

@@ -129,7 +129,8 @@ namespace MelviNia.CommonControls
 
         /// <summary>
         /// Parsing allows group separators, so text already grouped in either style can be parsed
-        /// and regrouped. Parsing and ToString use the current culture.
+        /// and regrouped. Parsing and ToString use the current culture. The value is parsed as a
+        /// decimal, so all its digits are kept.
         /// </summary>
         public static string  GetFormattedText(string value,ThousandSeparaterTypes thousandSeparateType,int decimalPlaces)
         {
@@ -137,7 +138,7 @@ namespace MelviNia.CommonControls
             switch (thousandSeparateType)
             {
                 case ThousandSeparaterTypes.English:
-                   double d=double.Parse(value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands);
+                   decimal d=decimal.Parse(value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands);
 
                    // decimalPlaces is ignored here and at most two decimals are kept, rounded:
                    // "1234567.891" gives "1,234,567.89". Zero gives an empty string.
@@ -154,7 +155,7 @@ namespace MelviNia.CommonControls
                         // out ahead of the digits and Trim(',') could not reach them behind a "-".
                         value = value.Replace("-", string.Empty);
 
-                    double value1=double.Parse(value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands);
+                    decimal value1=decimal.Parse(value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands);
                     string decimalFormat = "";
 
                     // decimalPlaces 0 allows up to two optional decimals. Otherwise exactly that
@@ -171,8 +172,8 @@ namespace MelviNia.CommonControls
                     
                     break;
                 case ThousandSeparaterTypes.NONE:
-                    // Drops grouping only: "1,234.50" gives "1234.5".
-                    value = double.Parse(value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands).ToString().Replace(",", string.Empty);
+                    // Drops grouping and trailing zeros: "1,234.50" gives "1234.5".
+                    value = decimal.Parse(value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands).ToString("G29").Replace(",", string.Empty);
                     break;
                 default:
                     break;
@@ -183,12 +184,14 @@ namespace MelviNia.CommonControls
 
        /// <summary>
        /// Blank input, and input that formats to nothing (a zero under '#'-only patterns), both
-       /// fall back to DefaultValue.
+       /// fall back to DefaultValue. A lone minus sign is kept as it is.
        /// </summary>
        public string GetFormattedText(string value)
         {
             if (value.Trim().Length == 0)
                 return _defaultValue;
+            if (value.Trim() == "-")
+                return value;
             value = GetFormattedText(value, _thousandSeparateType, _decimalPlaces);
             
             if (value.Trim().Length == 0)
@@ -218,13 +221,13 @@ namespace MelviNia.CommonControls
         public string Number
         {
 
-            // Returns the number without separators: "12,34,567.5" gives "1234567.5". A blank box
-            // gives an empty string.
+            // Returns the number without separators: "12,34,567.5" gives "1234567.5". A blank box,
+            // or one holding only a minus sign, gives an empty string.
             get
             {
-                if (base.Text.Trim().Length == 0)
+                if (base.Text.Trim().Length == 0 || base.Text.Trim() == "-")
                     return string.Empty;
-                return double.Parse(base.Text, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands).ToString();
+                return decimal.Parse(base.Text, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands).ToString("G29");
             }
             set
             {
@@ -276,7 +279,7 @@ namespace MelviNia.CommonControls
                                 flag=val.Substring(i).Length < 4;
                             break;
                         case NumEditType.Single:
-                            Single.Parse(val, System.Globalization.NumberStyles.Float);
+                            Single.Parse(val, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands);
                             break;
                         case NumEditType.Double:
                             double.Parse(val, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands);
@@ -292,7 +295,7 @@ namespace MelviNia.CommonControls
                             Int32.Parse(val, System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowThousands);
                             break;
                         case NumEditType.LargeInteger:
-                            Int64.Parse(val, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands);
+                            Int64.Parse(val, System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowThousands);
                             break;
                         default:
                             throw new System.ApplicationException();

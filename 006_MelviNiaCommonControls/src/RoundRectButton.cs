@@ -130,7 +130,6 @@ namespace MelviNia.CommonControls
    // leaves.
    _pressed = true;
    _hovered = false;
-   base.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 0, 0, 0, 0));
    Invalidate();
   }
   protected override void OnBackColorChanged(EventArgs eventargs)
@@ -202,14 +201,21 @@ namespace MelviNia.CommonControls
    {
     path.AddRectangle(new Rectangle(0, 0, Width, Height));
    }
-   // Region is rebuilt from the path on every paint. Setting it also clips the control, so the
-   // parts outside the rounded corners show the parent. With WidthEllipse or HeightEllipse at zero
-   // or below, the region is the plain full rectangle.
-   Region = new Region(path);
+   // Region is rebuilt from the path on every paint, and set only when its shape changed, because
+   // setting it repaints the control. It also clips the control, so the parts outside the rounded
+   // corners show the parent. With WidthEllipse or HeightEllipse at zero or below, the region is the
+   // plain full rectangle.
+   Region region = new Region(path);
+   path.Dispose();
+   if (Region != null && Region.Equals(region, pevent.Graphics))
+    region.Dispose();
+   else
+    Region = region;
    ButtonRenderer.DrawParentBackground(pevent.Graphics, pevent.ClipRectangle, this);
    pevent.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
    System.Drawing.SolidBrush brush = new SolidBrush(BackColor);
    pevent.Graphics.FillRegion(brush, Region);
+   brush.Dispose();
  
    // The picture is chosen in this order: disabled, then pressed, then focused, then hovered, then
    // background. The first state that has a picture wins. When focused, hover outranks the focus
@@ -269,11 +275,14 @@ namespace MelviNia.CommonControls
     // DisableForeColor is used only when the button is disabled and also has a disabled picture.
     // Otherwise ForeColor is used.
     if (!this.Enabled && _disableImage != null)
-     pevent.Graphics.DrawString(this.Text, this.Font, new SolidBrush(_disabledForeColor),
-      (ClientSize.Width - stringSize.Width) / 2, ((ClientSize.Height - stringSize.Height) / 2));
+     using (SolidBrush textBrush = new SolidBrush(_disabledForeColor))
+      pevent.Graphics.DrawString(this.Text, this.Font, textBrush,
+       (ClientSize.Width - stringSize.Width) / 2, ((ClientSize.Height - stringSize.Height) / 2));
     else
-     pevent.Graphics.DrawString(this.Text, this.Font, new SolidBrush(ForeColor),
-      (ClientSize.Width - stringSize.Width) / 2, ((ClientSize.Height - stringSize.Height) / 2));
+     using (SolidBrush textBrush = new SolidBrush(ForeColor))
+      pevent.Graphics.DrawString(this.Text, this.Font, textBrush,
+       (ClientSize.Width - stringSize.Width) / 2, ((ClientSize.Height - stringSize.Height) / 2));
+    stringFormat.Dispose();
    }
  
   }
@@ -300,9 +309,9 @@ namespace MelviNia.CommonControls
    {
     path.StartFigure();
     path.AddArc(new Rectangle(2, 2, _widthEllipse, _heightEllipse), 180f, 90f);
-    path.AddArc(new Rectangle(Width - 4 - _widthEllipse, 2, _widthEllipse, _heightEllipse), -90f, 90f);
-    path.AddArc(new Rectangle(Width - 4 - _widthEllipse, Height - 4 - _heightEllipse, _widthEllipse, _heightEllipse), 0f, 90f);
-    path.AddArc(new Rectangle(2, Height - 4 - _heightEllipse, _widthEllipse, _heightEllipse), 90f, 90f);
+    path.AddArc(new Rectangle(Width - 2 - _widthEllipse, 2, _widthEllipse, _heightEllipse), -90f, 90f);
+    path.AddArc(new Rectangle(Width - 2 - _widthEllipse, Height - 2 - _heightEllipse, _widthEllipse, _heightEllipse), 0f, 90f);
+    path.AddArc(new Rectangle(2, Height - 2 - _heightEllipse, _widthEllipse, _heightEllipse), 90f, 90f);
     path.CloseFigure();
    }
    else
@@ -314,6 +323,8 @@ namespace MelviNia.CommonControls
    // the pattern.
    DashPen.DashPattern = new float[] { 2, 1, 2, 1 };
    pevent.Graphics.DrawPath(DashPen, path);
+   DashPen.Dispose();
+   path.Dispose();
   }
  }
 }

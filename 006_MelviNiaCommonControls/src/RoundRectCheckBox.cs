@@ -33,6 +33,7 @@ namespace MelviNia.CommonControls
         private Image _disabledImage;
         private Color _dashLineColor = Color.Black;
         private int _dashLineWidth = 1;       
+        private bool _basePainting = false;
         private System.ComponentModel.IContainer components = null;
 
         //Constructor
@@ -376,6 +377,23 @@ namespace MelviNia.CommonControls
 
         
 
+        /// <summary>
+        /// Reads as empty while the base class paints, so the only text shown is the centred text
+        /// OnPaint draws.
+        /// </summary>
+        public override string Text
+        {
+            get
+            {
+                return _basePainting ? string.Empty : base.Text;
+            }
+
+            set
+            {
+                base.Text = value;
+            }
+        }
+
         //To hide the default focus rectangle
         protected override bool ShowFocusCues
         {
@@ -397,9 +415,9 @@ namespace MelviNia.CommonControls
 
         /// <summary>
         /// Each paint rebuilds the Region from the current size and ellipse values, so resizes and
-        /// ellipse changes reshape the clip. Order of precedence when enabled is hover, checked,
-        /// pressed, focused, then normal: a hovered checked box shows the hover image, not the
-        /// checked one.
+        /// ellipse changes reshape the clip; it is set only when its shape changed, because setting
+        /// it repaints the control. Order of precedence when enabled is hover, checked, pressed,
+        /// focused, then normal: a hovered checked box shows the hover image, not the checked one.
         /// </summary>
         protected override void OnPaint(PaintEventArgs pevent)
         {
@@ -424,10 +442,24 @@ namespace MelviNia.CommonControls
                 path.AddRectangle(new Rectangle(0, 0, this.Width, this.Height));
             }
 
-            this.Region = new System.Drawing.Region(path);
+            System.Drawing.Region region = new System.Drawing.Region(path);
+            path.Dispose();
+            if (this.Region != null && this.Region.Equals(region, pevent.Graphics))
+            {
+                region.Dispose();
+            }
+            else
+            {
+                this.Region = region;
+            }
             // Base painting happens before the state image so the image and text are drawn on top
-            // of it.
+            // of it. The base draws no text of its own.
+            _basePainting = true;
             base.OnPaint(pevent);
+            _basePainting = false;
+            // Text is drawn in the font and colour of the state chosen below.
+            Font textFont = this.Font;
+            Color textColor = this.ForeColor;
 
             // Disabled text uses the disabled font but is centred with the size measured for the
             // normal Font, so a different disabled font can sit off-centre.
@@ -438,8 +470,9 @@ namespace MelviNia.CommonControls
                     pevent.Graphics.DrawImage(this._disabledImage, 0, 0, this.Width, this.Height);
                 }
                 //Draw Text
-                pevent.Graphics.DrawString(this.Text, this._disabledFont, new SolidBrush(this._disabledForeColor),
-                               (this.ClientSize.Width - stringSize.Width) / 2, (this.ClientSize.Height - stringSize.Height) / 2);
+                using (SolidBrush brush = new SolidBrush(this._disabledForeColor))
+                    pevent.Graphics.DrawString(this.Text, this._disabledFont, brush,
+                                   (this.ClientSize.Width - stringSize.Width) / 2, (this.ClientSize.Height - stringSize.Height) / 2);
             }
             else
             {
@@ -449,6 +482,8 @@ namespace MelviNia.CommonControls
                     {
                         pevent.Graphics.DrawImage(this._hoverImage, 0, 0, this.Width, this.Height);
                     }
+                    textFont = this._hoverFont;
+                    textColor = this._hoverForeColor;
                 }
                 else if (this.Checked)
                 {
@@ -463,6 +498,8 @@ namespace MelviNia.CommonControls
                     {
                         pevent.Graphics.DrawImage(this._pressedImage, 0, 0, this.Width, this.Height);
                     }
+                    textFont = this._pressedFont;
+                    textColor = this._pressedForeColor;
                 }
                 else if (this._focussed)
                 {
@@ -470,6 +507,8 @@ namespace MelviNia.CommonControls
                     {
                         pevent.Graphics.DrawImage(this._FocussedImage, 0, 0, this.Width, this.Height);
                     }
+                    textFont = this._focussedFont;
+                    textColor = this._FocusedForeColor;
                     DrawFocusDashLine(pevent);
                 }
                 else
@@ -487,7 +526,7 @@ namespace MelviNia.CommonControls
                
                 if (!(this.Text.Length.Equals(0)))
                 {
-                    SizeF tsize = pevent.Graphics.MeasureString(this.Text, this.Font);
+                    SizeF tsize = pevent.Graphics.MeasureString(this.Text, textFont);
                     StringFormat stringFormat = new StringFormat();                    
                     stringFormat.Alignment = StringAlignment.Near;
                     Padding = Padding;
@@ -495,14 +534,17 @@ namespace MelviNia.CommonControls
 
                     if (!this.Enabled && this._disabledImage != null)
                     {
-                        pevent.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this._disabledForeColor),
+                        using (SolidBrush brush = new SolidBrush(this._disabledForeColor))
+                            pevent.Graphics.DrawString(this.Text, textFont, brush,
                                    (this.ClientSize.Width - tsize.Width) / 2, (this.ClientSize.Height - tsize.Height) / 2);
                     }
                     else
                     {
-                        pevent.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor),
+                        using (SolidBrush brush = new SolidBrush(textColor))
+                            pevent.Graphics.DrawString(this.Text, textFont, brush,
                                    (this.ClientSize.Width - tsize.Width) / 2, (this.ClientSize.Height - tsize.Height) / 2);
                     }
+                    stringFormat.Dispose();
                 }
             
             }
@@ -526,9 +568,9 @@ namespace MelviNia.CommonControls
             {
                 path.StartFigure();
                 path.AddArc(new System.Drawing.Rectangle(2, 2, _widthEllipse, _heightEllipse), 180, 90);
-                path.AddArc(new System.Drawing.Rectangle(this.Width - 4 - _widthEllipse, 2, _widthEllipse, _heightEllipse), -90, 90);
-                path.AddArc(new System.Drawing.Rectangle(this.Width - 4 - _widthEllipse, this.Height - 4 - _heightEllipse, _widthEllipse, _heightEllipse), 0, 90);
-                path.AddArc(new System.Drawing.Rectangle(2, this.Height - 4 - _heightEllipse, _widthEllipse, _heightEllipse), 90, 90);
+                path.AddArc(new System.Drawing.Rectangle(this.Width - 2 - _widthEllipse, 2, _widthEllipse, _heightEllipse), -90, 90);
+                path.AddArc(new System.Drawing.Rectangle(this.Width - 2 - _widthEllipse, this.Height - 2 - _heightEllipse, _widthEllipse, _heightEllipse), 0, 90);
+                path.AddArc(new System.Drawing.Rectangle(2, this.Height - 2 - _heightEllipse, _widthEllipse, _heightEllipse), 90, 90);
                 path.CloseFigure();
             }
             else
@@ -543,6 +585,8 @@ namespace MelviNia.CommonControls
 
 
             pevent.Graphics.DrawPath(dashPen, path);
+            dashPen.Dispose();
+            path.Dispose();
         }
 
         protected override void Dispose(bool disposing)

@@ -30,6 +30,7 @@ namespace MelviNia.CommonControls
 
         private Color _dashLineColor = Color.Black;
         private int _dashLineWidth=1;
+        private bool _basePainting = false;
 
         public RoundRectRadioButton()
         {
@@ -90,13 +91,12 @@ namespace MelviNia.CommonControls
 
         /// <summary>
         /// The checked path marks the button pressed and clears focus and hover so OnPaint takes
-        /// the pressed branch. base.OnMouseDown runs only on that path.
+        /// the pressed branch. The click that follows the press toggles the button in OnClick.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs mEvent)
         {
             if (Checked)
             {
-                Checked = false;
                 _pressed = true;
                 _focussed = false;
                 _hovered = false;
@@ -105,24 +105,25 @@ namespace MelviNia.CommonControls
             }
             else
             {
-                Checked = true;
+                base.OnMouseDown(mEvent);
             }
         }
 
         /// <summary>
-        /// Same toggle as OnMouseDown. base.OnClick, and with it the Click event, runs only when
-        /// unchecking.
+        /// Toggles the button, for a mouse click and for the keyboard alike. base.OnClick, and with
+        /// it the Click event, runs only when unchecking.
         /// </summary>
         protected override void OnClick(EventArgs evntArgs)
         {
             if (Checked)
             {
-                Checked =false ;
                 _pressed = true;
                 _focussed = false;
                 _hovered = false;
                 Invalidate();
                 base.OnClick(evntArgs);
+                // After base.OnClick, which checks an AutoCheck button again.
+                Checked =false ;
             }
             else
             {
@@ -218,6 +219,16 @@ namespace MelviNia.CommonControls
         }
 
         /// <summary>
+        /// Reads as empty while the base class paints, so the only text shown is the centred text
+        /// OnPaint draws.
+        /// </summary>
+        public override string Text
+        {
+            get { return _basePainting ? string.Empty : base.Text; }
+            set { base.Text = value; }
+        }
+
+        /// <summary>
         /// Hides the standard focus rectangle. DrawFocusDashLine draws the outline instead.
         /// </summary>
         protected override bool ShowFocusCues
@@ -304,10 +315,23 @@ namespace MelviNia.CommonControls
                 newRegion.AddRectangle(new Rectangle(0, 0, this.Width, this.Height));
             }
 
-            // The region is reset on every paint and also limits where clicks land. Width 100 with
-            // WidthEllipse 20 puts the right arcs' box at x = 80.
-            this.Region = new Region(newRegion);
+            // The region is rebuilt on every paint and also limits where clicks land. Width 100 with
+            // WidthEllipse 20 puts the right arcs' box at x = 80. It is set only when its shape
+            // changed, because setting it repaints the control.
+            Region region = new Region(newRegion);
+            newRegion.Dispose();
+            if (this.Region != null && this.Region.Equals(region, pevent.Graphics))
+            {
+                region.Dispose();
+            }
+            else
+            {
+                this.Region = region;
+            }
+            // The base draws the glyph and no text of its own.
+            _basePainting = true;
             base.OnPaint(pevent);
+            _basePainting = false;
 
             if(!Enabled) //when disabled
             {
@@ -315,7 +339,8 @@ namespace MelviNia.CommonControls
                 {
                     pevent.Graphics.DrawImage(_disabledImage, 0, 0, this.Width, this.Height);
                 }
-                pevent.Graphics.DrawString(this.Text, _disabledFont, new SolidBrush(_disabledForeColor), (this.ClientSize.Width - size.Width) / 2, (this.ClientSize.Height - size.Height) / 2); 
+                using (SolidBrush brush = new SolidBrush(_disabledForeColor))
+                    pevent.Graphics.DrawString(this.Text, _disabledFont, brush, (this.ClientSize.Width - size.Width) / 2, (this.ClientSize.Height - size.Height) / 2); 
             }
             else if(Checked) //when checked
             {
@@ -323,12 +348,8 @@ namespace MelviNia.CommonControls
                 {
                     pevent.Graphics.DrawImage(_checkedImage, 0, 0, this.Width, this.Height);
                 }
-                else
-                {
-                    // A checked button draws no text here. Without CheckedImage only the base
-                    // painting shows.
-                    return;
-                }
+                using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                    pevent.Graphics.DrawString(this.Text, this.Font, brush, (this.ClientSize.Width - size.Width) / 2, (this.ClientSize.Height - size.Height) / 2);
             }
             else if (_pressed) //when pressed
             {
@@ -336,7 +357,8 @@ namespace MelviNia.CommonControls
                 {
                     pevent.Graphics.DrawImage(_pressedImage, 0, 0, this.Width, this.Height);
                 }
-                pevent.Graphics.DrawString(this.Text, _pressedFont, new SolidBrush(_pressedForeColor), (this.ClientSize.Width - size.Width) / 2, (this.ClientSize.Height - size.Height) / 2); 
+                using (SolidBrush brush = new SolidBrush(_pressedForeColor))
+                    pevent.Graphics.DrawString(this.Text, _pressedFont, brush, (this.ClientSize.Width - size.Width) / 2, (this.ClientSize.Height - size.Height) / 2); 
 
                 
 
@@ -349,7 +371,8 @@ namespace MelviNia.CommonControls
                 }
                 if (_hoverFont != null)
                 {
-                    pevent.Graphics.DrawString(this.Text, _hoverFont, new SolidBrush(_hoverForeColor), (this.ClientSize.Width - size.Width) / 2, (this.ClientSize.Height - size.Height) / 2); 
+                    using (SolidBrush brush = new SolidBrush(_hoverForeColor))
+                        pevent.Graphics.DrawString(this.Text, _hoverFont, brush, (this.ClientSize.Width - size.Width) / 2, (this.ClientSize.Height - size.Height) / 2); 
 
                 }
             }
@@ -359,12 +382,18 @@ namespace MelviNia.CommonControls
                 {
                     pevent.Graphics.DrawImage(_FocussedImage, 0, 0, this.Width, this.Height);
                 }
-                pevent.Graphics.DrawString(this.Text, _focussedFont, new SolidBrush(_FocusedForeColor), (this.ClientSize.Width - size.Width) / 2, (this.ClientSize.Height - size.Height) / 2); 
+                using (SolidBrush brush = new SolidBrush(_FocusedForeColor))
+                    pevent.Graphics.DrawString(this.Text, _focussedFont, brush, (this.ClientSize.Width - size.Width) / 2, (this.ClientSize.Height - size.Height) / 2); 
                 this.DrawFocusDashLine(pevent);
             }
-            else if ( BackgroundImage != null) //notFocused
+            else //notFocused
             {
-                pevent.Graphics.DrawImage(BackgroundImage, 0, 0, this.Width, this.Height);
+                if (BackgroundImage != null)
+                {
+                    pevent.Graphics.DrawImage(BackgroundImage, 0, 0, this.Width, this.Height);
+                }
+                using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                    pevent.Graphics.DrawString(this.Text, this.Font, brush, (this.ClientSize.Width - size.Width) / 2, (this.ClientSize.Height - size.Height) / 2);
             }
         }
 
@@ -387,11 +416,11 @@ namespace MelviNia.CommonControls
                 //Left ellipse
                 newRegion.AddArc(new Rectangle(2, 2, this._widthEllipse, this._heightEllipse), 180F, 90F);
                 //Right ellipse
-                newRegion.AddArc(new Rectangle(this.Width - 4 - this._widthEllipse, 2, this._widthEllipse, this._heightEllipse), -90F, 90F);
+                newRegion.AddArc(new Rectangle(this.Width - 2 - this._widthEllipse, 2, this._widthEllipse, this._heightEllipse), -90F, 90F);
                 //Right bottom ellipse
-                newRegion.AddArc(new Rectangle(this.Width - 4 - this._widthEllipse, this.Height - 4 - this._heightEllipse, _widthEllipse, _heightEllipse), 0F, 90F);
+                newRegion.AddArc(new Rectangle(this.Width - 2 - this._widthEllipse, this.Height - 2 - this._heightEllipse, _widthEllipse, _heightEllipse), 0F, 90F);
                 //Left bottom ellipse
-                newRegion.AddArc(new Rectangle(2, this.Height - 4 - this._heightEllipse, this._widthEllipse, this._heightEllipse), 90F, 90F);
+                newRegion.AddArc(new Rectangle(2, this.Height - 2 - this._heightEllipse, this._widthEllipse, this._heightEllipse), 90F, 90F);
                 newRegion.CloseFigure();
             }
             else
@@ -404,6 +433,8 @@ namespace MelviNia.CommonControls
             // Lengths are multiples of the pen width: at width 1, 2 px dash, 1 px gap.
             drawPen.DashPattern = new float[] { (float)2, (float)1, (float)2, (float)1 };
             pevent.Graphics.DrawPath(drawPen, newRegion);
+            drawPen.Dispose();
+            newRegion.Dispose();
         }
 
         private System.ComponentModel.IContainer components;

@@ -178,7 +178,7 @@ namespace MelviNia.CommonControls
                     case EDirection.RightTop:
                         roundForm.AddPolygon(new Point[3] { 
                             new Point(0, 0), 
-                            new Point(this.Width / 2, 0),
+                            new Point(this.Width, 0),
                             new Point(0, this.Height)
                         });
                         break;
@@ -200,7 +200,7 @@ namespace MelviNia.CommonControls
                         roundForm.AddPolygon(new Point[3] { 
                             new Point(0, 0), 
                             new Point(this.Width, 0),
-                            new Point(0, this.Height)
+                            new Point(this.Width, this.Height)
                             
                         });
                         break;
@@ -226,8 +226,21 @@ namespace MelviNia.CommonControls
             }
             // The Region is rebuilt from the triangle on every paint, so clicks and drawing
             // outside the triangle are clipped. If no case adds a polygon, the region is built
-            // from a path with no figure.
-            this.Region = new Region(roundForm);
+            // from a path with no figure. It is only set when its shape changed, because setting
+            // it repaints the control.
+            Region region = new Region(roundForm);
+            roundForm.Dispose();
+            if (this.Region != null && this.Region.Equals(region, pevent.Graphics))
+            {
+                region.Dispose();
+            }
+            else
+            {
+                this.Region = region;
+            }
+            // Text is drawn in the font and colour of the state chosen below.
+            Font textFont = this.Font;
+            Color textColor = this.ForeColor;
 
 
 
@@ -242,6 +255,7 @@ namespace MelviNia.CommonControls
                 {
                     pevent.Graphics.DrawImage(_disabledImage, 0, 0, this.Width, this.Height);
                 }
+                textFont = _disabledFont;
             }
             else if (Checked && _checkedImage != null)
             {
@@ -253,10 +267,14 @@ namespace MelviNia.CommonControls
                 {
                     pevent.Graphics.DrawImage(_pressedImage, 0, 0, this.Width, this.Height);
                 }
+                textFont = _pressedFont;
+                textColor = _pressedForeColor;
             }
             else if (_hovered && _hoverImage != null)
             {
                 pevent.Graphics.DrawImage(_hoverImage, 0, 0, this.Width, this.Height);
+                textFont = _hoverFont;
+                textColor = _hoverForeColor;
             }
             else if (_focussed)
             {
@@ -264,6 +282,8 @@ namespace MelviNia.CommonControls
                 {
                     pevent.Graphics.DrawImage(_FocussedImage, 0, 0, this.Width, this.Height);
                 }
+                textFont = _focussedFont;
+                textColor = _FocusedForeColor;
                 // The outline is reached only when the control is enabled and focused. It must
                 // also not be pressed, not checked with a CheckedImage, and not hovered with a
                 // HoverImage.
@@ -276,7 +296,7 @@ namespace MelviNia.CommonControls
 
             if (!this.Text.Length.Equals(0))
 			{
-				stringsize = pevent.Graphics.MeasureString(this.Text, this.Font);
+				stringsize = pevent.Graphics.MeasureString(this.Text, textFont);
 				StringFormat stringFormat = new StringFormat();
                 stringFormat.Alignment = StringAlignment.Near;
                 this.Padding = Padding;
@@ -287,12 +307,15 @@ namespace MelviNia.CommonControls
                 {
                     // The text is centered in the client area. For a width of 100 and text 40
                     // wide, x = (100 - 40) / 2 = 30.
-                    pevent.Graphics.DrawString(this.Text, this.Font, new SolidBrush(_disabledForeColor), (this.ClientSize.Width - stringsize.Width) / 2, (this.ClientSize.Height - stringsize.Height) / 2);
+                    using (SolidBrush brush = new SolidBrush(_disabledForeColor))
+                        pevent.Graphics.DrawString(this.Text, textFont, brush, (this.ClientSize.Width - stringsize.Width) / 2, (this.ClientSize.Height - stringsize.Height) / 2);
                 }
                 else
                 {
-                    pevent.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), (this.ClientSize.Width - stringsize.Width) / 2, (this.ClientSize.Height - stringsize.Height) / 2);
+                    using (SolidBrush brush = new SolidBrush(textColor))
+                        pevent.Graphics.DrawString(this.Text, textFont, brush, (this.ClientSize.Width - stringsize.Width) / 2, (this.ClientSize.Height - stringsize.Height) / 2);
                 }
+                stringFormat.Dispose();
 			}
         }
 
@@ -326,7 +349,8 @@ namespace MelviNia.CommonControls
             // 4 and gaps of 2.
             pen.DashPattern = new float[] { 2, 1, 2, 1 };
             pevent.Graphics.DrawPath(pen, path);
-
+            pen.Dispose();
+            path.Dispose();
 
         }
 
