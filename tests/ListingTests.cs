@@ -128,6 +128,14 @@ namespace ElvaRio.Tests
                     Field<Button>(save, "openSaveButton").PerformClick();
                 }, () => Field<Button>(form, "ExportToPDFButton").PerformClick());
                 Assert.StartsWith("%PDF", File.ReadAllText(pdf));
+                var messages = new List<string>();
+                Answering(f =>
+                {
+                    if (f is frmMessageBox) { messages.Add(((frmMessageBox)f).lblMessage.Text); f.Close(); return; }
+                    Field<ComboBox>(save, "fileNameComboBox").Text = Path.Combine(Path.GetTempPath(), "elvario-no-such-folder", "example05.pdf");
+                    Field<Button>(save, "openSaveButton").PerformClick();
+                }, () => Field<Button>(form, "ExportToPDFButton").PerformClick());
+                Assert.Single(messages);
                 var text = new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
                 using (Process p = Process.Start(text))
                     Assert.Matches("राम\\s+शर्मा", p.StandardOutput.ReadToEnd());

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ElvaRio.Examples;
@@ -75,11 +76,41 @@ namespace ElvaRio.Tests
         [InlineData(MessageBoxButtons.YesNo, "btnYes", DialogResult.Yes)]
         [InlineData(MessageBoxButtons.YesNo, "btnNo", DialogResult.No)]
         [InlineData(MessageBoxButtons.YesNoCancel, "cmdCancel", DialogResult.Cancel)]
+        [InlineData(MessageBoxButtons.OKCancel, "btnOk", DialogResult.OK)]
         public void Message_box_returns_the_button_pressed(MessageBoxButtons buttons, string button, DialogResult expected)
         {
             DialogResult result = WhileModal(() => MsgBox.Show(null, "Delete?", buttons),
-                f => ((Button)typeof(frmMessageBox).GetField(button).GetValue(f)).PerformClick());
+                f => { var b = (Button)typeof(frmMessageBox).GetField(button).GetValue(f); if (b.Visible) b.PerformClick(); else f.Close(); });
             Assert.Equal(expected, result);
+        }
+
+        [Fact]
+        public void Message_box_shown_from_another_thread_returns_the_answer()
+        {
+            using (var box = new frmMessageBox())
+            {
+                IntPtr handle = box.lblMessage.Handle; // made on this, the UI, thread
+                DialogResult result = DialogResult.None;
+                var worker = new System.Threading.Thread(() => result = box.Show("ElvaRio", "Delete?", MessageBoxButtons.YesNo));
+                WhileModal(() => { worker.Start(); while (worker.IsAlive) Application.DoEvents(); Application.DoEvents(); return 0; },
+                    f => ((frmMessageBox)f).btnYes.PerformClick());
+                Assert.Equal(DialogResult.Yes, result);
+            }
+        }
+
+        [Fact]
+        public void Message_box_takes_its_button_captions_from_the_language_file_when_its_message_file_is_there()
+        {
+            string messageFile = Directory.GetCurrentDirectory() + "\\Message.ini";
+            File.WriteAllText(messageFile, "");
+            try
+            {
+                string[] captions = null;
+                WhileModal(() => MsgBox.Show(null, "Delete?", MessageBoxButtons.YesNoCancel),
+                    f => { var box = (frmMessageBox)f; captions = new[] { box.btnYes.Text, box.btnNo.Text, box.cmdCancel.Text }; f.Close(); });
+                Assert.Equal(new[] { "Yes", "No", "Cancel" }, captions);
+            }
+            finally { File.Delete(messageFile); }
         }
 
         static ICrudeControl Crude(string kind)
@@ -109,7 +140,7 @@ namespace ElvaRio.Tests
         [InlineData("combo", "2", 2, null)]
         [InlineData("numeric", "1234", "1234", "0")]
         [InlineData("date", "2010-04-28", "2010-04-28", "today")]
-        [InlineData("radio", true, true, true)]
+        [InlineData("radio", true, true, false)]
         [InlineData("nepali", "2065/11/12", "2065/11/12", "")]
         public void Crude_control_value_is_kept_by_NoChange_and_reset_by_Clear(string kind, object value, object expected, object reset)
         {

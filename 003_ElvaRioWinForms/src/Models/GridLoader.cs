@@ -148,8 +148,8 @@ namespace ElvaRio.WinForms.Models
 
         /// <summary>
         /// With a non-blank XML layout, header text, width and cell type are not set here; the
-        /// layout is applied after the masks and header row 0 is hidden. customResourceXML must not
-        /// be null.
+        /// layout is applied after the masks and, when removeFirstHeader is true, header row 0 is
+        /// hidden. customResourceXML must not be null.
         /// </summary>
         public void AddGridColumns(string customResourceXML, bool removeFirstHeader)
         {
@@ -199,7 +199,7 @@ namespace ElvaRio.WinForms.Models
             {
                 // Loaded last, so whatever the XML sets is applied on top of the masks above.
                 _flexGrid.LoadFromXMLString(customResourceXML);
-                _flexGrid.Row(0).Visible = false;
+                if (removeFirstHeader) _flexGrid.Row(0).Visible = false;
             }
         }
         #endregion

@@ -125,11 +125,12 @@ namespace ElvaRio.WinForms.Presenters
 
                     if (e.Graphics != null)
                     {
-                        e.Graphics.DrawString(ret, _flexGrid.Cell(e.Row, e.Col).Font, new SolidBrush(_flexGrid.ForeColor), new System.Drawing.Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height), sf);
+                        using (SolidBrush brush = new SolidBrush(_flexGrid.ForeColor))
+                            e.Graphics.DrawString(ret, _flexGrid.Cell(e.Row, e.Col).Font, brush, new System.Drawing.Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height), sf);
                         // Handled keeps the grid from drawing its own text over this.
                         e.Handled = true;
                     }
-                    
+                    sf.Dispose();
                 }
             }                          
         }

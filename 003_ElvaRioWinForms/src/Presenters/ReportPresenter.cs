@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using ElvaRio;
 using ElvaRio.Common;
+using ElvaRio.WinForms.Views;
 using Grid = FlexCell.Grid;
 using PageSetup = FlexCell.PageSetup;
 using ReportTitles = FlexCell.ReportTitles;
@@ -183,10 +184,11 @@ namespace ElvaRio.WinForms.Presenters
 
         public void PrintPreview()
         {
-            // Both colours are saved so the finally block can restore the grid's on-screen look
+            // The colours are saved so the finally block can restore the grid's on-screen look
             // even when preview fails.
             Color _backColor2 = _flexGrid.BackColor2;
             Color _backColorFixed = _flexGrid.BackColorFixed;
+            Color _backColorFixedSel = _flexGrid.BackColorFixedSel;
             try
             {
                 // To make sure the reort has white BG
@@ -198,16 +200,15 @@ namespace ElvaRio.WinForms.Presenters
 
                 _flexGrid.PrintPreview();
             }
-            catch
+            catch (Exception ex)
             {
+                MsgBox.Show(_flexGrid.ParentForm, ex.Message, MessageBoxButtons.OK);
             }
             finally
             {
                 _flexGrid.BackColor2 = _backColor2;
                 _flexGrid.BackColorFixed = _backColorFixed;
-                // BackColorFixedSel is not saved, so it is restored to BackColorFixed, not to its
-                // earlier value.
-                _flexGrid.BackColorFixedSel = _backColorFixed;
+                _flexGrid.BackColorFixedSel = _backColorFixedSel;
             }
         }
 
@@ -225,8 +226,9 @@ namespace ElvaRio.WinForms.Presenters
 
                 _flexGrid.Print();
             }
-            catch
+            catch (Exception ex)
             {
+                MsgBox.Show(_flexGrid.ParentForm, ex.Message, MessageBoxButtons.OK);
             }
             finally
             {
@@ -253,8 +255,9 @@ namespace ElvaRio.WinForms.Presenters
                     _flexGrid.ExportToPDF(_saveFilePath);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MsgBox.Show(_flexGrid.ParentForm, ex.Message, MessageBoxButtons.OK);
             }
             finally
             {

@@ -261,18 +261,19 @@ namespace ElvaRio.WinForms.Views
 
         protected override void WndProc(ref Message m)
         {
-            // The list is moved only when its width would pass the right edge of the primary
-            // screen.
+            // The list is moved only when its width would pass the right edge of the working area
+            // of the screen that holds the combo.
             if (m.Msg == WM_CTLCOLORLISTBOX)
             {
                 //Align the dropdown left
                 Point newLoc = this.PointToScreen(new Point(0, 0));
 
-                // Screen X of the combo's left edge; WorkingArea.Width - diff is the room left to
+                // Screen X of the combo's left edge; WorkingArea.Right - diff is the room left to
                 // its right.
                 int diff = newLoc.X;
+                Rectangle workingArea = Screen.FromControl(this).WorkingArea;
 
-                if (this.DropDownWidth > Screen.PrimaryScreen.WorkingArea.Width - diff)
+                if (this.DropDownWidth > workingArea.Right - diff)
                 {
                     Rectangle rcParent = RectangleToScreen(this.ClientRectangle);
                     Int32 dropHeight = 0;
@@ -289,7 +290,7 @@ namespace ElvaRio.WinForms.Views
 
                     // When the list does not fit below, it goes above the combo with a 2-pixel
                     // gap.
-                    if (dropHeight > Screen.PrimaryScreen.WorkingArea.Height - this.PointToScreen(new Point(0, 0)).Y)
+                    if (dropHeight > workingArea.Bottom - this.PointToScreen(new Point(0, 0)).Y)
                     {
                         //Will appear above combobox
                         top = rcParent.Top - dropHeight - 2;
@@ -299,9 +300,9 @@ namespace ElvaRio.WinForms.Views
                         top = rcParent.Bottom;
                     }
 
-                    // Moves left by the overflow, e.g. working width 1920, combo at x 1700, list
-                    // 400 wide: room is 220, so the list moves 180 pixels left.
-                    left = rcParent.Left - (this.DropDownWidth - (Screen.PrimaryScreen.WorkingArea.Width - diff));
+                    // Moves left by the overflow, e.g. working area right edge 1920, combo at x
+                    // 1700, list 400 wide: room is 220, so the list moves 180 pixels left.
+                    left = rcParent.Left - (this.DropDownWidth - (workingArea.Right - diff));
 
                     SetWindowPos(m.LParam, IntPtr.Zero, left, top, 0, 0, SWP_NOSIZE);
                 }

@@ -90,22 +90,22 @@ namespace ElvaRio.WinForms.Views
 
 
         /// <summary>
-        /// Reset clears only the caption text, not the checked state; NoChange, or any value
-        /// outside the switch, leaves the control as is.
+        /// Empty clears the checked state and keeps the caption; NoChange, or any value outside
+        /// the switch, leaves the control as is.
         /// </summary>
         public void ResetValue()
         {
             switch (_resetValueType)
             {
                 case ValueResetTypes.Empty:
-                    this.Text = string.Empty;
+                    this.Checked = false;
                     break;
                 case ValueResetTypes.NoChange:
                     break;
             }
 
             // The event is raised after every reset, including NoChange, so listeners cannot
-            // assume the text changed.
+            // assume the checked state changed.
             if (ValueReseted != null)
                 ValueReseted(this, new EventArgs());
         }

@@ -47,17 +47,9 @@ namespace ElvaRio.WinForms.Views
             _caption = caption;
             _msgButtons = msgButtons;
             _message = message;
-            Owner = null;
 
-            try
-            {
-                if (lblMessage.InvokeRequired) lblMessage.BeginInvoke(new myDelegate(ThreadProcShowDialogBox));
-                else ThreadProcShowDialogBox();
-            }
-            catch
-            {
-                ThreadProcShowDialogBox();
-            }
+            if (lblMessage.InvokeRequired) lblMessage.Invoke(new myDelegate(ThreadProcShowDialogBox));
+            else ThreadProcShowDialogBox();
             return _btnPressed;
         }
 
@@ -100,7 +92,7 @@ namespace ElvaRio.WinForms.Views
                     this.btnOk.Focus();
                     break;
                 default:
-                    this.btnOk.Visible = true;
+                    this.pnlOk.Visible = true;
                     this.pnlOk.TabIndex = 0;
                     this.btnOk.TabStop = true;
                     this.btnOk.Focus();
@@ -116,9 +108,9 @@ namespace ElvaRio.WinForms.Views
             this.Font = Globals.LangResource.Font;
 
             this.btnOk.Text = Globals.LangResource.Common["button_ok"];
-            this.btnNo.Text = Globals.LangResource.Common["button_ok"];
-            this.btnYes.Text = Globals.LangResource.Common["button_ok"];
-            this.cmdCancel.Text = Globals.LangResource.Common["button_ok"];
+            this.btnNo.Text = Globals.LangResource.Common["button_no"];
+            this.btnYes.Text = Globals.LangResource.Common["button_yes"];
+            this.cmdCancel.Text = Globals.LangResource.Common["button_cancel"];
             this.Text = _caption;
         }
         private void btnOk_Click(object sender, EventArgs e)
