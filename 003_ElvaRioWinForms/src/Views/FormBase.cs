@@ -86,7 +86,9 @@ namespace ElvaRio.WinForms.Views
         {
             if (!_isFormLoaded)
                 return;
-            this.BackgroundImage = _formStyler.GetBackGroundImage((Image)null, this.Size);
+            // The previous image is disposed once the new one has replaced it.
+            using (Image old = this.BackgroundImage)
+                this.BackgroundImage = _formStyler.GetBackGroundImage((Image)null, this.Size);
             this.SetButtonsLocation();
         }
 
