@@ -8,8 +8,8 @@ if ! su postgres -c "psql -tAc \"SELECT 1 FROM pg_database WHERE datname='elvari
     su postgres -c "psql -qc \"CREATE ROLE elvario LOGIN PASSWORD 'elvario'\"" 2>/dev/null
     su postgres -c "createdb -E UTF8 -T template0 -O elvario elvario"
 fi
-if [ -f 004_ElvaRio/Database/ElvaRio.sql ] && ! PGPASSWORD=elvario psql -h 127.0.0.1 -U elvario elvario -tAc "SELECT to_regclass('employees')" | grep -q employees; then
-    PGPASSWORD=elvario psql -q -h 127.0.0.1 -U elvario elvario -f 004_ElvaRio/Database/ElvaRio.sql >/dev/null
+if [ -f ElvaRio/Database/ElvaRio.sql ] && ! PGPASSWORD=elvario psql -h 127.0.0.1 -U elvario elvario -tAc "SELECT to_regclass('employees')" | grep -q employees; then
+    PGPASSWORD=elvario psql -q -h 127.0.0.1 -U elvario elvario -f ElvaRio/Database/ElvaRio.sql >/dev/null
 fi
 if [ -z "$DISPLAY" ]; then
     pgrep -x Xvfb >/dev/null || { rm -f /tmp/.X99-lock; Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }

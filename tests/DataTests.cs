@@ -11,7 +11,7 @@ using Xunit;
 
 namespace ElvaRio.Tests
 {
-    // Against the elvario database that scripts/services.sh creates from 004_ElvaRio/Database/ElvaRio.sql.
+    // Against the elvario database that scripts/services.sh creates from ElvaRio/Database/ElvaRio.sql.
     public class DataTests : IDisposable
     {
         const string Cs = "Host=127.0.0.1;Port=5432;Database=elvario;Username=elvario;Password=elvario";

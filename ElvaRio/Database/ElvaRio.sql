@@ -1,7 +1,7 @@
 -- ElvaRio demo HR database for PostgreSQL (UTF8, so text columns hold Devanagari too): schema and
 -- seed data. Re-runnable: it drops what it creates first. Names are unquoted, so EMPLOYEES and
 -- employees are one table. Run as the owner, e.g.
---   PGPASSWORD=elvario psql -h 127.0.0.1 -U elvario elvario -f 004_ElvaRio/Database/ElvaRio.sql
+--   PGPASSWORD=elvario psql -h 127.0.0.1 -U elvario elvario -f ElvaRio/Database/ElvaRio.sql
 
 SET client_min_messages = warning;
 DROP VIEW IF EXISTS JOBS1;
