@@ -6,7 +6,7 @@ using MelviNia.CommonControls;
 namespace ControlsExample
 {
     /// <summary>
-    /// Places each control of the controls libraries (006 MelviNia, 001 ElvaRio) on one form.
+    /// Places each control of the controls libraries (MelviNia.CommonControls and ElvaRio.CommonControls) on one form.
     /// </summary>
     static class Program
     {
@@ -28,9 +28,9 @@ namespace ControlsExample
                 new RoundRectRadioButton { Text = "RoundRectRadioButton", Location = new Point(10, 20), Size = new Size(170, 40), Checked = true },
                 new ElipseRadioButton { Text = "ElipseRadioButton", Location = new Point(190, 20), Size = new Size(160, 40) },
                 new MelviNia.CommonControls.ElipseRadioButtonOld { Text = "ElipseRadioButtonOld", Location = new Point(360, 20), Size = new Size(170, 40) },
-                new ElvaRio.CommonControls.ElipseRadioButtonOld { Text = "ElipseRadioButtonOld (001)", Location = new Point(10, 70), Size = new Size(200, 40) },
+                new ElvaRio.CommonControls.ElipseRadioButtonOld { Text = "ElipseRadioButtonOld (ElvaRio)", Location = new Point(10, 70), Size = new Size(200, 40) },
                 new MelviNia.CommonControls.TriangleRadioButton { Text = "Triangle", BackColor = Color.LightGreen, Location = new Point(220, 70), Size = new Size(140, 90) },
-                new ElvaRio.CommonControls.TriangleRadioButton { Text = "Triangle (001)", BackColor = Color.LightGreen, Location = new Point(370, 70), Size = new Size(140, 90), TriangleDirection = EDirection.TopCenter },
+                new ElvaRio.CommonControls.TriangleRadioButton { Text = "Triangle (ElvaRio)", BackColor = Color.LightGreen, Location = new Point(370, 70), Size = new Size(140, 90), TriangleDirection = EDirection.TopCenter },
             });
             form.Controls.AddRange(new Control[] { button, ellipse, number, hint, groupBox,
                 new RoundRectCheckBox { Text = "RoundRectCheckBox", Location = new Point(10, 60), Size = new Size(160, 40), Checked = true } });
