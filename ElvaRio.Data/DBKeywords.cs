@@ -182,8 +182,7 @@ namespace ElvaRio.Data
 			// StreamReader decodes the text as UTF-8 unless a byte order mark says otherwise, and
 			// it is re-encoded with the machine's ANSI code page. Non-ASCII keywords therefore
 			// depend on the system locale.
-			byte[] data = System.Text.Encoding.Default.GetBytes(content);
-			return data;
+			return System.Text.Encoding.Default.GetBytes(content);
 		}
 
 		#endregion
