@@ -435,7 +435,7 @@ namespace ElvaRio.Data
 			}
 
 			// Get Command object.
-			IDbCommand cmd = GetCommand(commandText); ;
+			IDbCommand cmd = GetCommand(commandText);
 			int rowsAffected = -1;
 			try
 			{
