@@ -47,21 +47,21 @@ namespace ElvaRio.Data
 		/// <summary>
 		/// 
 		/// </summary>
-		/// <param name="a"></param>
-		public DBKeywords(Assembly a)
-			: this(a, "ElvaRio.Data.Keywords.ini")
+		/// <param name="assembly"></param>
+		public DBKeywords(Assembly assembly)
+			: this(assembly, "ElvaRio.Data.Keywords.ini")
 		{
 		}
 
 		/// <summary>
 		/// 
 		/// </summary>
-		/// <param name="a"></param>
+		/// <param name="assembly"></param>
 		/// <param name="resourceFileName"></param>
-		public DBKeywords(Assembly a, string resourceFileName)
+		public DBKeywords(Assembly assembly, string resourceFileName)
 		{
 			_resourceFileName = resourceFileName;
-			_excutingAssembly = a;
+			_excutingAssembly = assembly;
 			// A null name throws here. A blank one skips loading and leaves IniKeyword null, so
 			// DataTypes and Misc throw until Load runs or IniKeyword is set.
 			if (_resourceFileName.Trim().Length > 0)
