@@ -218,7 +218,6 @@ namespace ElvaRio.Core.Models
             StringBuilder sb = new StringBuilder();
             string orderClause = string.Empty;
 
-            Table tbl = null;
             // The primary table is refreshed first so that GetTable can bind columns that have no
             // table of their own.
             this.GetPrimaryTable();
@@ -226,7 +225,7 @@ namespace ElvaRio.Core.Models
             {
                 // This is called for its side effect of binding the column to a table. It throws
                 // if neither the column nor the list has a table.
-                tbl = this.GetTable(item);
+                this.GetTable(item);
                 orderClause = item.GetOrderClause(this.SelectedTableList);
                 if (orderClause.Trim().Length > 0)
                 {
@@ -256,12 +255,11 @@ namespace ElvaRio.Core.Models
         {
             StringBuilder sb = new StringBuilder();
             string groupClause = string.Empty;
-            Table tbl = null;
             // As with ORDER BY, the primary table must be resolved before columns are bound to it.
             this.GetPrimaryTable();
             foreach (GroupByClause item in this)
             {
-                tbl = this.GetTable(item);// get the table to get columnname correctly
+                this.GetTable(item);// get the table to get columnname correctly
                 groupClause = item.GetGroupByClause(this.SelectedTableList);
                 if (groupClause.Trim().Length > 0)
                 {
