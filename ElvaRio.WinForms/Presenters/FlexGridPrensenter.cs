@@ -146,8 +146,8 @@ namespace ElvaRio.WinForms.Presenters
 
         private void flexGrid_KeyPress(object Sender, KeyPressEventArgs e)
         {
-            // 13 is Enter, marked handled so the grid does not act on it.
-            if (e.KeyChar == 13)
+            // Enter is marked handled so the grid does not act on it.
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 e.Handled = true;
                 if (GridRowSelected != null)
