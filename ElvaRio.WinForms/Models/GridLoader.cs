@@ -159,19 +159,19 @@ namespace ElvaRio.WinForms.Models
             // One extra column for fixed column 0.
             _flexGrid.Cols = _gridColumns.Count + 1;
             _flexGrid.Rows = _flexGrid.FixedRows;
-            int num = 0;
+            int col = 0;
 
             foreach (GridColumn c in _gridColumns)
             {
-                num++;
+                col++;
                 if (!hasCustomXML)
                 {
-                    _flexGrid.Cell(0, num).Alignment = AlignmentEnum.Centered;
-                    _flexGrid.Cell(0, num).FontBold = true;
-                    _flexGrid.Cell(0, num).Text = c.HeaderText;
-                    _flexGrid.Column(num).CellType = CellTypeEnum.TextBox;
-                    _flexGrid.Column(num).UserSortIndicator = SortIndicatorEnum.None;
-                    _flexGrid.Column(num).Width = c.Width;
+                    _flexGrid.Cell(0, col).Alignment = AlignmentEnum.Centered;
+                    _flexGrid.Cell(0, col).FontBold = true;
+                    _flexGrid.Cell(0, col).Text = c.HeaderText;
+                    _flexGrid.Column(col).CellType = CellTypeEnum.TextBox;
+                    _flexGrid.Column(col).UserSortIndicator = SortIndicatorEnum.None;
+                    _flexGrid.Column(col).Width = c.Width;
                 }
                 switch (c.DataType)
                 {
@@ -181,17 +181,17 @@ namespace ElvaRio.WinForms.Models
                     case DataTypes.Int:
                     case DataTypes.Number:
                         // LoadDataInRow checks this Digital mask to store raw values.
-                        _flexGrid.Column(num).Mask = MaskEnum.Digital;
-                        _flexGrid.Column(num).Alignment = AlignmentEnum.RightCentered;
+                        _flexGrid.Column(col).Mask = MaskEnum.Digital;
+                        _flexGrid.Column(col).Alignment = AlignmentEnum.RightCentered;
                         break;
                     case DataTypes.Bool:
-                        _flexGrid.Column(num).Mask = MaskEnum.Numeric;
-                        _flexGrid.Column(num).CellType = CellTypeEnum.CheckBox;
-                        _flexGrid.Column(num).Alignment = AlignmentEnum.Centered;
+                        _flexGrid.Column(col).Mask = MaskEnum.Numeric;
+                        _flexGrid.Column(col).CellType = CellTypeEnum.CheckBox;
+                        _flexGrid.Column(col).Alignment = AlignmentEnum.Centered;
                         break;
                     default:
-                        _flexGrid.Column(num).Alignment = AlignmentEnum.LeftTopNoWrap;
-                        _flexGrid.Column(num).Mask = MaskEnum.Text;
+                        _flexGrid.Column(col).Alignment = AlignmentEnum.LeftTopNoWrap;
+                        _flexGrid.Column(col).Mask = MaskEnum.Text;
                         break;
                 }
             }
