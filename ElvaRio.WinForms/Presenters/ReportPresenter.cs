@@ -186,9 +186,9 @@ namespace ElvaRio.WinForms.Presenters
         {
             // The colours are saved so the finally block can restore the grid's on-screen look
             // even when preview fails.
-            Color _backColor2 = _flexGrid.BackColor2;
-            Color _backColorFixed = _flexGrid.BackColorFixed;
-            Color _backColorFixedSel = _flexGrid.BackColorFixedSel;
+            Color backColor2 = _flexGrid.BackColor2;
+            Color backColorFixed = _flexGrid.BackColorFixed;
+            Color backColorFixedSel = _flexGrid.BackColorFixedSel;
             try
             {
                 // To make sure the reort has white BG
@@ -206,16 +206,16 @@ namespace ElvaRio.WinForms.Presenters
             }
             finally
             {
-                _flexGrid.BackColor2 = _backColor2;
-                _flexGrid.BackColorFixed = _backColorFixed;
-                _flexGrid.BackColorFixedSel = _backColorFixedSel;
+                _flexGrid.BackColor2 = backColor2;
+                _flexGrid.BackColorFixed = backColorFixed;
+                _flexGrid.BackColorFixedSel = backColorFixedSel;
             }
         }
 
 
         public void Print()
         {
-            Color _backColor2 = _flexGrid.BackColor2;
+            Color backColor2 = _flexGrid.BackColor2;
 
             try
             {
@@ -232,13 +232,13 @@ namespace ElvaRio.WinForms.Presenters
             }
             finally
             {
-                _flexGrid.BackColor2 = _backColor2;
+                _flexGrid.BackColor2 = backColor2;
             }
         }
 
         public void ExportToPdf()
         {
-            Color _backColor2 = _flexGrid.BackColor2;
+            Color backColor2 = _flexGrid.BackColor2;
             try
             {
                 // To make sure the reort has white BG
@@ -261,7 +261,7 @@ namespace ElvaRio.WinForms.Presenters
             }
             finally
             {
-                _flexGrid.BackColor2 = _backColor2;
+                _flexGrid.BackColor2 = backColor2;
             }
            
         }
