@@ -35,14 +35,14 @@ namespace ElvaRio.WinForms.Views
 
         }
 
-            private void SetGridStyle(Grid _flexGrid)
+            private void SetGridStyle(Grid flexGrid)
             {
-                _flexGrid.DrawMode = DrawModeEnum.OwnerDraw;
-                _flexGrid.BackColor2 = Color.Gray;
-                _flexGrid.ForeColor = Color.Black;
-                _flexGrid.AllowUserSort = true;
-                _flexGrid.ExtendLastCol = true;
-                _flexGrid.MultiSelect = false;
+                flexGrid.DrawMode = DrawModeEnum.OwnerDraw;
+                flexGrid.BackColor2 = Color.Gray;
+                flexGrid.ForeColor = Color.Black;
+                flexGrid.AllowUserSort = true;
+                flexGrid.ExtendLastCol = true;
+                flexGrid.MultiSelect = false;
             }
 
             public void SetStyle()
