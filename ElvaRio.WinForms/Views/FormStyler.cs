@@ -72,7 +72,7 @@ namespace ElvaRio.WinForms.Views
         /// </summary>
         public virtual Image GetBackGroundImage(Bitmap image, Size size, bool designMode)
         {
-            return GetBackGroundImage((Image)image, size);
+            return GetBackGroundImage(image, size);
         }
 
         /// <summary>
