@@ -10,7 +10,7 @@ using System.Drawing;
 namespace ElvaRio.WinForms.Views
 {
     /// <summary>
-    /// This is the main interface for CrudeControlBase.
+    /// This is the main interface of the crude controls.
     /// </summary>
     public interface ICrudeControl
     {
