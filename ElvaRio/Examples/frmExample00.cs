@@ -219,12 +219,10 @@ namespace ElvaRio.Examples
 
         private void LoadComboData()
         {
-            string str = "";
-            
             // Lists only employees who appear as someone's manager_id. The stored value is
             // employee_id, and the shown text is first and last name.
             ComboBoxLoadInfo info=new ComboBoxLoadInfo("employee_id", "First_name || ' ' || Last_name",
-                 str, Core.Models.DataTypes.Integer,
+                 string.Empty, Core.Models.DataTypes.Integer,
                  "employees",
                  false,
                  " employee_id in (SELECT manager_id FROM employees)",
