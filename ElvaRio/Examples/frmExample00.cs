@@ -197,7 +197,7 @@ namespace ElvaRio.Examples
         private void LoadButton_Click(object sender, EventArgs e)
         {
             // Set before the load starts, so the rows being filled get this height.
-            grid1.DefaultRowHeight = (short)30;
+            grid1.DefaultRowHeight = 30;
             // Returns before the data arrives. Completion is reported through
             // PresenterTaskCompleted.
             _presnter.LoadDataAsync();
