@@ -54,9 +54,9 @@ namespace ElvaRio
             // borders.
             g.DrawImage(headerPart, 0, 0, size.Width, Form.TitleBarSize.Height + 3);
             g.DrawImage(VerticalBorderOnRight, size.Width - VerticalBorderOnRight.Width, Form.TitleBarSize.Height, VerticalBorderOnRight.Width, size.Height - Form.TitleBarSize.Height);
-            g.DrawImage(HorizontalBorder, 0, size.Height - Convert.ToInt32(HorizontalBorder.Height), size.Width, HorizontalBorder.Height);
+            g.DrawImage(HorizontalBorder, 0, size.Height - HorizontalBorder.Height, size.Width, HorizontalBorder.Height);
 
-            g.DrawImage(VerticalBorderOnLeft, 0, (float)Form.TitleBarSize.Height, (float)VerticalBorderOnLeft.Width, (float)(size.Height - Form.TitleBarSize.Height));
+            g.DrawImage(VerticalBorderOnLeft, 0, Form.TitleBarSize.Height, VerticalBorderOnLeft.Width, size.Height - Form.TitleBarSize.Height);
             // Each Resources get reads a new bitmap, so the four are disposed once drawn.
             headerPart.Dispose();
             VerticalBorderOnRight.Dispose();
