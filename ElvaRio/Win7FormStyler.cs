@@ -48,8 +48,8 @@ namespace ElvaRio
 
             // This throws if the form is no taller than the title bar, because a bitmap needs a
             // positive height.
-            using (Bitmap pp = new Bitmap(size.Width, size.Height - Convert.ToInt32(Form.TitleBarSize.Height)))
-                g.DrawImage(pp, new Rectangle(new Point(0, (int)(Form.TitleBarSize.Height) - 3), new Size(size.Width, size.Height - (int)Form.TitleBarSize.Height+6)));
+            using (Bitmap body = new Bitmap(size.Width, size.Height - Convert.ToInt32(Form.TitleBarSize.Height)))
+                g.DrawImage(body, new Rectangle(new Point(0, (int)(Form.TitleBarSize.Height) - 3), new Size(size.Width, size.Height - (int)Form.TitleBarSize.Height+6)));
             // The header is stretched 3 px past the title bar so it overlaps the tops of the side
             // borders.
             g.DrawImage(headerPart, 0, 0, size.Width, Form.TitleBarSize.Height + 3);
