@@ -29,12 +29,12 @@ namespace ElvaRio
 
         private void button1_Click(object sender, EventArgs e)
         {
-            INISetting h = new INISetting(@"D:\workingFolder\ElvaRio2.0\ElvaRio2.0\bin\Debug\NewLanguage\language\changePassword.ini");
+            INISetting ini = new INISetting(@"D:\workingFolder\ElvaRio2.0\ElvaRio2.0\bin\Debug\NewLanguage\language\changePassword.ini");
             // Encode is read only after Load, so the message box reports the encoding of the file
             // at the path above.
-            h.Load();
+            ini.Load();
 
-            MsgBox.Show(this, h.Encode.ToString(),MessageBoxButtons.YesNo);
+            MsgBox.Show(this, ini.Encode.ToString(),MessageBoxButtons.YesNo);
         }
         private void Form1_Load(object sender, EventArgs e)
         {
