@@ -38,7 +38,6 @@ namespace ElvaRio
         /// </summary>
         static AppGlobal()
         {
-            EmbeddedRes = null;
             EmbeddedRes = new EmbeddedResources(System.Reflection.Assembly.GetExecutingAssembly());
         }
     }
