@@ -208,7 +208,7 @@ namespace ElvaRio.Examples
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Form3_Load(object sender, EventArgs e)
+        private void frmExample00_Load(object sender, EventArgs e)
         {
             // Runs on form load, after the constructor has built the SELECT list, so the filters
             // are added to an existing query.
@@ -518,7 +518,7 @@ namespace ElvaRio.Examples
             this.Name = "frmExample00";
             this.ShowInTaskbar = true;
             this.TitleBarSize = new System.Drawing.SizeF(92.17273F, 28F);
-            this.Load += new System.EventHandler(this.Form3_Load);
+            this.Load += new System.EventHandler(this.frmExample00_Load);
             this.Controls.SetChildIndex(this.FirstNameTextBox, 0);
             this.Controls.SetChildIndex(this.LastNameTextBox1, 0);
             this.Controls.SetChildIndex(this.LoadButton, 0);
