@@ -421,8 +421,8 @@ namespace ElvaRio.Examples
             this.Name = "frmExample12Entry";
             this.Text = " (New/edit) Multiple form";
             this.TitleBarSize = new System.Drawing.SizeF(168.3492F, 28F);
-            this.Load += new System.EventHandler(this.frmExample10Entry_Load);
-            this.Activated += new System.EventHandler(this.frmExample10Entry_Activated);
+            this.Load += new System.EventHandler(this.frmExample12Entry_Load);
+            this.Activated += new System.EventHandler(this.frmExample12Entry_Activated);
             this.Controls.SetChildIndex(this.groupBox1, 0);
             this.Controls.SetChildIndex(this._closeButton, 0);
             this.Controls.SetChildIndex(this.SaveButton, 0);
@@ -495,12 +495,12 @@ namespace ElvaRio.Examples
             _salaryChageLogPsntr.AddColumn(new ControlColumn("salary", DataTypes.Numeric, SalaryTextBox));
         }
 
-        void frmExample10Entry_Load(object sender, EventArgs e)
+        void frmExample12Entry_Load(object sender, EventArgs e)
         {
 
         }
 
-        void frmExample10Entry_Activated(object sender, EventArgs e)
+        void frmExample12Entry_Activated(object sender, EventArgs e)
         {
 
         }
