@@ -313,10 +313,10 @@ namespace MelviNia.CommonControls
         {
             bool isPasteChar = keyData == (Keys.V | Keys.Control);//Identifies whether the keydata is paste char
             // LButton|MButton|Back|Space sum to 1+4+8+32 = 45, the Insert key code.
-            bool isValidBackSpace = keyData == (Keys.LButton | Keys.MButton | Keys.Back | Keys.Space | Keys.Shift); //Shift+Insert, the other paste shortcut
+            bool isShiftInsert = keyData == (Keys.LButton | Keys.MButton | Keys.Back | Keys.Space | Keys.Shift); //Shift+Insert, the other paste shortcut
 
             //If the key pressed is a paste shortcut, then it takes the string inside the clipboard and assigns it to verifyText. 
-            if (isPasteChar || isValidBackSpace)
+            if (isPasteChar || isShiftInsert)
             {
                 IDataObject clipBoardObject = Clipboard.GetDataObject();
                 // Builds the text as the paste would leave it, with the clipboard text replacing
