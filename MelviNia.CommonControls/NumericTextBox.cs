@@ -312,8 +312,7 @@ namespace MelviNia.CommonControls
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             bool isPasteChar = keyData == (Keys.V | Keys.Control);//Identifies whether the keydata is paste char
-            // LButton|MButton|Back|Space sum to 1+4+8+32 = 45, the Insert key code.
-            bool isShiftInsert = keyData == (Keys.LButton | Keys.MButton | Keys.Back | Keys.Space | Keys.Shift); //Shift+Insert, the other paste shortcut
+            bool isShiftInsert = keyData == (Keys.Insert | Keys.Shift); //Shift+Insert, the other paste shortcut
 
             //If the key pressed is a paste shortcut, then it takes the string inside the clipboard and assigns it to verifyText. 
             if (isPasteChar || isShiftInsert)
