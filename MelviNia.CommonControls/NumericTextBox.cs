@@ -155,7 +155,7 @@ namespace MelviNia.CommonControls
                         // out ahead of the digits and Trim(',') could not reach them behind a "-".
                         value = value.Replace("-", string.Empty);
 
-                    decimal value1=decimal.Parse(value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands);
+                    decimal number=decimal.Parse(value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands);
                     string decimalFormat = "";
 
                     // decimalPlaces 0 allows up to two optional decimals. Otherwise exactly that
@@ -165,7 +165,7 @@ namespace MelviNia.CommonControls
 
                      // '~' is a literal in the custom format and is emitted even where no digit
                      // precedes it, hence the trim. With 2 places, 1234567 gives "12,34,567.00".
-                     value = value1.ToString("##~##~##~##~##~##~###." + decimalFormat).Replace("~", ",").Trim(',');
+                     value = number.ToString("##~##~##~##~##~##~###." + decimalFormat).Replace("~", ",").Trim(',');
 
                     if (isNegative == true)
                         value = "-" + value;
@@ -257,12 +257,12 @@ namespace MelviNia.CommonControls
         /// </summary>
         private bool IsValid(string val, bool user)
         {
-            bool flag = true;
-            int i;
+            bool valid = true;
+            int pointIndex;
             if (val.Length.Equals(0))
-                return flag;//Empty string is allowed
+                return valid;//Empty string is allowed
             else if (user && val.Equals("-"))
-                return flag;//- sign is allowed
+                return valid;//- sign is allowed
             try
             {
                 if (Enum.IsDefined(typeof(NumEditType), _mInpType))
@@ -272,11 +272,11 @@ namespace MelviNia.CommonControls
 
                         case NumEditType.Currency:
                             Decimal.Parse(val, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands);
-                            i = val.IndexOf(".");
+                            pointIndex = val.IndexOf(".");
                             // Substring keeps the point, so a length under 4 means at most two
                             // decimals: "12.345" fails.
-                            if (i!=-1)
-                                flag=val.Substring(i).Length < 4;
+                            if (pointIndex!=-1)
+                                valid=val.Substring(pointIndex).Length < 4;
                             break;
                         case NumEditType.Single:
                             Single.Parse(val, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands);
@@ -304,9 +304,9 @@ namespace MelviNia.CommonControls
             }
             catch
             {
-                flag = false;
+                valid = false;
             }
-            return flag;
+            return valid;
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
@@ -375,9 +375,9 @@ namespace MelviNia.CommonControls
                     }
                     // The text as it would be after the key replaces the selection. Control keys
                     // skip the check, so Backspace can leave a partial value.
-                    string s = this.Text.Substring(0, this.SelectionStart) + theChar.ToString() +
+                    string newText = this.Text.Substring(0, this.SelectionStart) + theChar.ToString() +
                     this.Text.Substring(this.SelectionStart + this.SelectionLength);
-                    if (!IsValid(s, true))
+                    if (!IsValid(newText, true))
                         eventArgs.Handled = true;
                 }
             }
