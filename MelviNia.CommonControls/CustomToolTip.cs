@@ -112,8 +112,7 @@ namespace MelviNia.CommonControls
 
         public static Image ChangeImageSize(Image Img, Size sz)
         {
-            Bitmap ImgResized = new Bitmap(Img, sz);
-            return ImgResized;
+            return new Bitmap(Img, sz);
         }
 
         void AssociatedControl_MouseLeave(object sender, EventArgs e)
