@@ -318,7 +318,7 @@ namespace MelviNia.CommonControls
    {
     path.AddRectangle(new Rectangle(3, 2, Width - 5, Height - 4));
    }
-   Pen DashPen = new Pen(_dashLineColor, (float)_dashLineWidth);
+   Pen DashPen = new Pen(_dashLineColor, _dashLineWidth);
    // Dashes of 2 and gaps of 1 are multiples of the pen width, so a larger DashLineWidth scales
    // the pattern.
    DashPen.DashPattern = new float[] { 2, 1, 2, 1 };

@@ -431,7 +431,7 @@ namespace MelviNia.CommonControls
 
             Pen drawPen = new Pen(_dashLineColor, _dashLineWidth);
             // Lengths are multiples of the pen width: at width 1, 2 px dash, 1 px gap.
-            drawPen.DashPattern = new float[] { (float)2, (float)1, (float)2, (float)1 };
+            drawPen.DashPattern = new float[] { 2, 1, 2, 1 };
             pevent.Graphics.DrawPath(drawPen, newRegion);
             drawPen.Dispose();
             newRegion.Dispose();
