@@ -288,7 +288,7 @@ namespace MelviNia.CommonControls
         /// </summary>
         protected override void OnPaint(System.Windows.Forms.PaintEventArgs pevent)
         {
-            GraphicsPath newRegion = new GraphicsPath();
+            GraphicsPath path = new GraphicsPath();
             // Centering uses the size measured with Font, not the state font that draws the text:
             // width 120 and text 60 give x = 30.
             SizeF size = pevent.Graphics.MeasureString(this.Text, this.Font);
@@ -299,27 +299,27 @@ namespace MelviNia.CommonControls
             bool vasEllipse = (this._heightEllipse > 0);
             if (hasEllipse && (vasEllipse != false))
             {
-                newRegion.StartFigure();
+                path.StartFigure();
                 //Left ellipse
-                newRegion.AddArc(new Rectangle(0, 0, this._widthEllipse, this._heightEllipse), 180F, 90F);
+                path.AddArc(new Rectangle(0, 0, this._widthEllipse, this._heightEllipse), 180F, 90F);
                 //Right ellipse
-                newRegion.AddArc(new Rectangle(this.Width - this._widthEllipse, 0, this._widthEllipse, this._heightEllipse), -90F, 90F);
+                path.AddArc(new Rectangle(this.Width - this._widthEllipse, 0, this._widthEllipse, this._heightEllipse), -90F, 90F);
                 //Right bottom ellipse
-                newRegion.AddArc(new Rectangle(this.Width - this._widthEllipse, this.Height - this._heightEllipse, _widthEllipse, _heightEllipse), 0F, 90F);
+                path.AddArc(new Rectangle(this.Width - this._widthEllipse, this.Height - this._heightEllipse, _widthEllipse, _heightEllipse), 0F, 90F);
                 //Left bottom ellipse
-                newRegion.AddArc(new Rectangle(0, this.Height - this._heightEllipse, this._widthEllipse, this._heightEllipse), 90F, 90F);
-                newRegion.CloseFigure();
+                path.AddArc(new Rectangle(0, this.Height - this._heightEllipse, this._widthEllipse, this._heightEllipse), 90F, 90F);
+                path.CloseFigure();
             }
             else
             {
-                newRegion.AddRectangle(new Rectangle(0, 0, this.Width, this.Height));
+                path.AddRectangle(new Rectangle(0, 0, this.Width, this.Height));
             }
 
             // The region is rebuilt on every paint and also limits where clicks land. Width 100 with
             // WidthEllipse 20 puts the right arcs' box at x = 80. It is set only when its shape
             // changed, because setting it repaints the control.
-            Region region = new Region(newRegion);
-            newRegion.Dispose();
+            Region region = new Region(path);
+            path.Dispose();
             if (this.Region != null && this.Region.Equals(region, pevent.Graphics))
             {
                 region.Dispose();
@@ -406,35 +406,35 @@ namespace MelviNia.CommonControls
             {
                 return;
             }
-            GraphicsPath newRegion = new GraphicsPath();
+            GraphicsPath path = new GraphicsPath();
 
             bool hasEllipse = (this._widthEllipse > 0);
             bool vasEllipse = (this._heightEllipse > 0);
             if (hasEllipse && (vasEllipse != false))
             {
-                newRegion.StartFigure();
+                path.StartFigure();
                 //Left ellipse
-                newRegion.AddArc(new Rectangle(2, 2, this._widthEllipse, this._heightEllipse), 180F, 90F);
+                path.AddArc(new Rectangle(2, 2, this._widthEllipse, this._heightEllipse), 180F, 90F);
                 //Right ellipse
-                newRegion.AddArc(new Rectangle(this.Width - 2 - this._widthEllipse, 2, this._widthEllipse, this._heightEllipse), -90F, 90F);
+                path.AddArc(new Rectangle(this.Width - 2 - this._widthEllipse, 2, this._widthEllipse, this._heightEllipse), -90F, 90F);
                 //Right bottom ellipse
-                newRegion.AddArc(new Rectangle(this.Width - 2 - this._widthEllipse, this.Height - 2 - this._heightEllipse, _widthEllipse, _heightEllipse), 0F, 90F);
+                path.AddArc(new Rectangle(this.Width - 2 - this._widthEllipse, this.Height - 2 - this._heightEllipse, _widthEllipse, _heightEllipse), 0F, 90F);
                 //Left bottom ellipse
-                newRegion.AddArc(new Rectangle(2, this.Height - 2 - this._heightEllipse, this._widthEllipse, this._heightEllipse), 90F, 90F);
-                newRegion.CloseFigure();
+                path.AddArc(new Rectangle(2, this.Height - 2 - this._heightEllipse, this._widthEllipse, this._heightEllipse), 90F, 90F);
+                path.CloseFigure();
             }
             else
             {
                 // Width 100 gives a rectangle spanning x = 2 to 98.
-                newRegion.AddRectangle(new Rectangle(2, 2, this.Width -4, this.Height - 4));
+                path.AddRectangle(new Rectangle(2, 2, this.Width -4, this.Height - 4));
             }
 
             Pen drawPen = new Pen(_dashLineColor, _dashLineWidth);
             // Lengths are multiples of the pen width: at width 1, 2 px dash, 1 px gap.
             drawPen.DashPattern = new float[] { 2, 1, 2, 1 };
-            pevent.Graphics.DrawPath(drawPen, newRegion);
+            pevent.Graphics.DrawPath(drawPen, path);
             drawPen.Dispose();
-            newRegion.Dispose();
+            path.Dispose();
         }
 
         private System.ComponentModel.IContainer components;
