@@ -295,9 +295,9 @@ namespace MelviNia.CommonControls
 
             // Corners are rounded only when both radii are positive. Otherwise the region is the
             // full rectangle.
-            bool hasEllipse = (this._widthEllipse > 0);
-            bool vasEllipse = (this._heightEllipse > 0);
-            if (hasEllipse && (vasEllipse != false))
+            bool hasWidthEllipse = (this._widthEllipse > 0);
+            bool hasHeightEllipse = (this._heightEllipse > 0);
+            if (hasWidthEllipse && (hasHeightEllipse != false))
             {
                 path.StartFigure();
                 //Left ellipse
@@ -408,9 +408,9 @@ namespace MelviNia.CommonControls
             }
             GraphicsPath path = new GraphicsPath();
 
-            bool hasEllipse = (this._widthEllipse > 0);
-            bool vasEllipse = (this._heightEllipse > 0);
-            if (hasEllipse && (vasEllipse != false))
+            bool hasWidthEllipse = (this._widthEllipse > 0);
+            bool hasHeightEllipse = (this._heightEllipse > 0);
+            if (hasWidthEllipse && (hasHeightEllipse != false))
             {
                 path.StartFigure();
                 //Left ellipse
