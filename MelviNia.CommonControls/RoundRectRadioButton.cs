@@ -297,7 +297,7 @@ namespace MelviNia.CommonControls
             // full rectangle.
             bool hasWidthEllipse = (this._widthEllipse > 0);
             bool hasHeightEllipse = (this._heightEllipse > 0);
-            if (hasWidthEllipse && (hasHeightEllipse != false))
+            if (hasWidthEllipse && hasHeightEllipse)
             {
                 path.StartFigure();
                 //Left ellipse
@@ -410,7 +410,7 @@ namespace MelviNia.CommonControls
 
             bool hasWidthEllipse = (this._widthEllipse > 0);
             bool hasHeightEllipse = (this._heightEllipse > 0);
-            if (hasWidthEllipse && (hasHeightEllipse != false))
+            if (hasWidthEllipse && hasHeightEllipse)
             {
                 path.StartFigure();
                 //Left ellipse
