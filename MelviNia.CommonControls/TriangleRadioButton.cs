@@ -125,7 +125,7 @@ namespace MelviNia.CommonControls
                 return;
             }
             
-            GraphicsPath roundForm = new GraphicsPath(); 
+            GraphicsPath path = new GraphicsPath(); 
 
             SizeF stringsize = pevent.Graphics.MeasureString(this.Text, this.Font);
             // A value cast from an int that is not an EDirection member skips the switch.
@@ -134,70 +134,70 @@ namespace MelviNia.CommonControls
                 switch (_triangleDirection)
                 {
                     case EDirection.TopLeft:
-                        roundForm.AddPolygon(new Point[3] { 
+                        path.AddPolygon(new Point[3] { 
                             new Point(0, 0), 
                             new Point(this.Width, this.Height),
                             new Point(0, this.Height)
                         });
                         break;
                     case EDirection.TopCenter:
-                        roundForm.AddPolygon(new Point[3] { 
+                        path.AddPolygon(new Point[3] { 
                             new Point(this.Width / 2, 0), 
                             new Point(this.Width, this.Height),
                             new Point(0, this.Height)
                         });
                         break;
                     case EDirection.TopRight:
-                        roundForm.AddPolygon(new Point[3] { 
+                        path.AddPolygon(new Point[3] { 
                             new Point(this.Width, 0), 
                             new Point(this.Width, this.Height),
                             new Point(0, this.Height)
                         });
                         break;
                     case EDirection.DownLeft:
-                        roundForm.AddPolygon(new Point[3] { 
+                        path.AddPolygon(new Point[3] { 
                             new Point(0, 0), 
                             new Point(this.Width, 0),
                             new Point(0, this.Height)
                         });
                         break;
                     case EDirection.DownCenter:
-                        roundForm.AddPolygon(new Point[3] { 
+                        path.AddPolygon(new Point[3] { 
                             new Point(0, 0), 
                             new Point(this.Width, 0),
                             new Point(this.Width / 2, this.Height)
                         });
                         break;
                     case EDirection.DownRight:
-                        roundForm.AddPolygon(new Point[3] { 
+                        path.AddPolygon(new Point[3] { 
                             new Point(0, 0), 
                             new Point(this.Width, 0),
                             new Point(this.Width, this.Height)
                         });
                         break;
                     case EDirection.RightTop:
-                        roundForm.AddPolygon(new Point[3] { 
+                        path.AddPolygon(new Point[3] { 
                             new Point(0, 0), 
                             new Point(this.Width, 0),
                             new Point(0, this.Height)
                         });
                         break;
                     case EDirection.RightMiddle:
-                        roundForm.AddPolygon(new Point[3] { 
+                        path.AddPolygon(new Point[3] { 
                             new Point(0, 0), 
                             new Point(this.Width, this.Height / 2),
                             new Point(0, this.Height)
                         });
                         break;
                     case EDirection.RightBottom:
-                        roundForm.AddPolygon(new Point[3] { 
+                        path.AddPolygon(new Point[3] { 
                             new Point(0, 0), 
                             new Point(this.Width, this.Height),
                             new Point(0, this.Height)
                         });
                         break;
                     case EDirection.LeftTop:
-                        roundForm.AddPolygon(new Point[3] { 
+                        path.AddPolygon(new Point[3] { 
                             new Point(0, 0), 
                             new Point(this.Width, 0),
                             new Point(this.Width, this.Height)
@@ -205,7 +205,7 @@ namespace MelviNia.CommonControls
                         });
                         break;
                     case EDirection.LeftMiddle:
-                        roundForm.AddPolygon(new Point[3] { 
+                        path.AddPolygon(new Point[3] { 
                             new Point(0, this.Height/2), 
                             new Point(this.Width, 0),
                             new Point(this.Width, this.Height)
@@ -213,7 +213,7 @@ namespace MelviNia.CommonControls
                         });
                         break;
                     case EDirection.LeftBottom:
-                        roundForm.AddPolygon(new Point[3] { 
+                        path.AddPolygon(new Point[3] { 
                             new Point(0, this.Height), 
                             new Point(this.Width, 0),
                             new Point(this.Width, this.Height)
@@ -228,8 +228,8 @@ namespace MelviNia.CommonControls
             // outside the triangle are clipped. If no case adds a polygon, the region is built
             // from a path with no figure. It is only set when its shape changed, because setting
             // it repaints the control.
-            Region region = new Region(roundForm);
-            roundForm.Dispose();
+            Region region = new Region(path);
+            path.Dispose();
             if (this.Region != null && this.Region.Equals(region, pevent.Graphics))
             {
                 region.Dispose();
