@@ -248,7 +248,7 @@ namespace ElvaRio.CommonControls
             set { _checkedImage = value; }
         }
         /// <summary>
-        /// Gets or sets radius Width of the ellipse.
+        /// Gets or sets the width of the ellipse.
         /// </summary>
         public int WidthEllipse
         {
